@@ -1,9 +1,24 @@
+using System.Text.Json.Serialization;
+using Dalrazo.Api.Abstracciones.Json;
 using Dalrazo.Jsons.Modelos;
 using Dalrazo.Api.Salesforce.Abstracciones.CasosDeUso.Clientes;
 using Dalrazo.CasosDeUso.Excepciones;
 
 namespace Dalrazo.Api.Salesforce.Controladores.Clientes
 {
+    /// <summary>
+    /// Tipo de dirección que se quiere actualizar, «Soc» = social, «Env» = envío, «Fac» = facturación, «Pag» = pago, «Cor» = correspondencia.
+    /// </summary>
+    [JsonConverter(typeof(JsonConvertidorEnumDescriptivo<ClientesActualizaDirecciontipoParametro>))]
+    public enum ClientesActualizaDirecciontipoParametro
+    {
+        Soc,
+        Env,
+        Fac,
+        Pag,
+        Cor
+    }
+
     /// <summary>
     /// Extensiones.
     /// </summary>

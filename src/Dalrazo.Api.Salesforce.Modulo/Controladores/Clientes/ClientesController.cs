@@ -4,7 +4,6 @@ using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Dalrazo.Api.Salesforce.Abstracciones.CasosDeUso.Clientes;
-using Dalrazo.Jsons.Extensores.Macross;
 using Dalrazo.Jsons.Modelos;
 using Dalrazo.Mvc.Atributos;
 

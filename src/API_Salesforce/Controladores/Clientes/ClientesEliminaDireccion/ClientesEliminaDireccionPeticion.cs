@@ -1,7 +1,21 @@
+using System.Text.Json.Serialization;
+using Dalrazo.Api.Abstracciones.Json;
 using Dalrazo.Api.Salesforce.Abstracciones.CasosDeUso.Clientes;
 
 namespace Dalrazo.Api.Salesforce.Controladores.Clientes
 {
+  /// <summary>
+  /// Tipo de dirección que se quiere eliminar, «Env» = envío, «Fac» = facturación, «Pag» = pago, «Cor» = correspondencia.
+  /// </summary>
+  [JsonConverter(typeof(JsonConvertidorEnumDescriptivo<ClientesEliminaDirecciontipoParametro>))]
+  public enum ClientesEliminaDirecciontipoParametro
+  {
+    Env,
+    Fac,
+    Pag,
+    Cor
+  }
+
   public class ClientesEliminaDirecciontipoParametroExtensiones
   {
     public static IClientesEliminaDireccion.ClientesEliminaDirecciontipoParametro AModeloDeCasoDeUso(ClientesEliminaDirecciontipoParametro p_valor)

@@ -1,7 +1,4 @@
-using System;
-using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
-using System.Runtime.Serialization;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using ComponentModelDataAnnotations = System.ComponentModel.DataAnnotations;
@@ -51,74 +48,6 @@ namespace Dalrazo.Api.Salesforce.Controladores.OfertasVenta
 		{
 			var respuesta = p_casoDeUso.Ejecuta(p_empgrupo_cod: p_empgrupo_cod, p_emp_cod: p_emp_cod, p_ggofetip_cod: p_ggofetip_cod, p_n_ofe: p_n_ofe, p_n_revision: p_n_revision, p_capitulo: p_capitulo, p_peticion: p_peticion).ModeloDeRespuesta();
 			return Ok(respuesta);
-		}
-	}
-
-
-	[DataContract(Name = "OfertasVentaCreaLineaLinea")]
-	public class OfertasVentaCreaLineaLinea
-	{
-		/// <summary>
-		/// Código del articulo dentro del tipo de tecnología.
-		/// </summary>
-		[Required]
-		public string Articulo_cod { get; set; }
-
-		/// <summary>
-		/// Cantidad del articulo en este tipo de donde tiene que salir la unidad de aprovisionamiento.
-		/// </summary>
-		public decimal Ggdt_cant { get; set; }
-
-		/// <summary>
-		/// Centro del que sale o al que va orientado la compraventa.
-		/// </summary>
-		[Required]
-		public int Central_cod { get; set; }
-
-		/// <summary>
-		/// Fecha de entrega comprometida en esta oferta de venta.
-		/// </summary>
-		[Required]
-		public DateTime F_lin { get; set; }
-
-		/// <summary>
-		/// Precio neto unitario (una vez aplicados descuentos) del artículo en la tarifa.
-		/// </summary>
-		public decimal P_ngunit { get; set; }
-
-		/// <summary>
-		/// Descuento automático del cliente si lo tiene asignado.
-		/// </summary>
-		public decimal Dtogral_prc { get; set; }
-
-		/// <summary>
-		/// Dirección alternativa de envío.
-		/// </summary>
-		public OfertasVentaCreaLineaDireccion Direccion { get; set; }
-
-		public IList<OfertasVentaCreaLineaHistorico> Historicos { get; set; }
-
-		/// <summary>
-		/// Obser.
-		/// </summary>
-		public IList<OfertasVentaCreaLineaObservacion> Observaciones { get; set; }
-	}
-
-
-	[DataContract(Name = "OfertasVentaCreaLineaRespuestaCreadoLinea")]
-	public class OfertasVentaCreaLineaRespuestaCreadoLinea
-	{
-		public int N_lin { get; init; }
-
-
-		public OfertasVentaCreaLineaRespuestaCreadoLinea(int p_n_lin)
-		{
-			N_lin = p_n_lin;
-		}
-		
-		public static OfertasVentaCreaLineaRespuestaCreadoLinea DeModeloDeCasoDeUso(IOfertasVentaCreaLinea.Linea p_valor)
-		{
-			return ((p_valor == null) ? null : new OfertasVentaCreaLineaRespuestaCreadoLinea(p_n_lin: p_valor.N_lin));
 		}
 	}
 }

@@ -1,10 +1,23 @@
 using System.Linq;
+using System.Text.Json.Serialization;
+using Dalrazo.Api.Abstracciones.Json;
 using Dalrazo.Api.Salesforce.Abstracciones.CasosDeUso.Proveedores;
 using Dalrazo.CasosDeUso.Excepciones;
 using Dalrazo.Jsons.Modelos;
 
 namespace Dalrazo.Api.Salesforce.Controladores.Proveedores
 {
+    /// <summary>
+    /// Tipo de dirección que se quiere actualizar, «Soc» = social, «Fac» = facturación, «Pag» = pago.
+    /// </summary>
+    [JsonConverter(typeof(JsonConvertidorEnumDescriptivo<ProveedoresActualizaDirecciontipoParametro>))]
+    public enum ProveedoresActualizaDirecciontipoParametro
+    {
+        Soc,
+        Fac,
+        Pag
+    }
+
     /// <summary>
     /// <para>Extensiones del MCU para el método de acción ProveedoresActualizaDireccion</para>
     /// </summary>

@@ -1,0 +1,12 @@
+using Dalrazo.Jsons.Modelos;
+
+namespace Dalrazo.Api.Salesforce.Abstracciones.CasosDeUso.Proveedores
+{
+    /// <summary>
+    /// Caso de uso Proveedores. Actualiza un contacto.
+    /// </summary>
+    public interface IProveedoresActualizaContacto
+    {
+        void Ejecuta(string p_empgrupo_cod, int p_ggclipr_cod, string p_contactip_cod, string p_nombre, string p_emp_cod, JsonPatchOperacion[] p_peticion);
+    }
+}
