@@ -6,7 +6,8 @@ using Xunit;
 
 namespace Dalrazo.Api.Salesforce.Pruebas
 {
-    public class AutenticacionPruebas : IClassFixture<Api>
+    [Collection(nameof(Api))]
+    public class AutenticacionPruebas
     {
         private readonly Api api;
 

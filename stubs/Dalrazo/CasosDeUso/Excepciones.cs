@@ -8,7 +8,7 @@ namespace Dalrazo.CasosDeUso.Excepciones
     /// </summary>
     public class NoExisteException : Exception
     {
-        public NoExisteException()
+        public NoExisteException() : base("No existe lo pedido.")
         {
         }
 
@@ -22,6 +22,9 @@ namespace Dalrazo.CasosDeUso.Excepciones
     /// </summary>
     public class NoPermitidoException : Exception
     {
+        public NoPermitidoException() : base("No está permitido.")
+        {
+        }
     }
 
     /// <summary>
@@ -29,5 +32,8 @@ namespace Dalrazo.CasosDeUso.Excepciones
     /// </summary>
     public class ParametrosIncorrectosException : Exception
     {
+        public ParametrosIncorrectosException() : base("Los parámetros no son correctos.")
+        {
+        }
     }
 }

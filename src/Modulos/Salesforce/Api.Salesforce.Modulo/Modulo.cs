@@ -1,5 +1,8 @@
 using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
+using Dalrazo.Api.Salesforce.Abstracciones.Repositorios;
+using Dalrazo.Api.Salesforce.Repositorios;
 using Dalrazo.Inyecciones.Configuraciones;
 using Dalrazo.Inyecciones.Modelos;
 using Dalrazo.Tareas.Servicios;
@@ -14,6 +17,9 @@ namespace Dalrazo.Api.Salesforce.Modulo
         {
             ConfiguracionDeServicios.Servicios(p_opciones).Quita<IServicioDeTareas>();
             ConfiguracionDeServicios.Servicios(p_opciones).Quita<IServicioDeEstadoDeTareas>();
+            ConfiguracionDeServicios.Servicios(p_opciones).AddScoped<IRepositorioDeValidaciones, RepositorioDeValidaciones>();
+            ConfiguracionDeServicios.Servicios(p_opciones).AddScoped<IRepositorioDeRsocial, RepositorioDeRsocial>();
+            ConfiguracionDeServicios.Servicios(p_opciones).AddScoped<IRepositorioDeClientes, RepositorioDeClientes>();
         }
 
         public void ConfiguraAplicacion(ProveedorDeOpcionesDeConfiguracion p_opciones, IHostEnvironment p_entorno)

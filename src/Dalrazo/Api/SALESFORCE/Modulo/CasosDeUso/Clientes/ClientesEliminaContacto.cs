@@ -1,0 +1,60 @@
+#region Referencias
+using System;
+using Dalrazo.Api.Salesforce.Abstracciones.CasosDeUso.Clientes;
+using Dalrazo.Api.Salesforce.Abstracciones.Repositorios;
+using Dalrazo.CasosDeUso.Atributos;
+using Dalrazo.CasosDeUso.Excepciones;
+using Dalrazo.CasosDeUso.Modelos;
+using static Dalrazo.Api.Salesforce.Abstracciones.Repositorios.IRepositorioDeClientes;
+#endregion
+
+namespace Dalrazo.Api.Salesforce.CasosDeUso.Clientes
+{
+    [CasoDeUso(typeof(IClientesEliminaContacto), Microsoft.Extensions.DependencyInjection.ServiceLifetime.Scoped)]
+    public class ClientesEliminaContacto : CasoDeUso, IClientesEliminaContacto
+    {
+        #region Variables
+        private readonly IRepositorioDeClientes repositorio;
+        #endregion
+
+        #region Constructores
+
+        public ClientesEliminaContacto(IUnidadDeTrabajo p_unidadDeTrabajo, IRepositorioDeClientes p_repositorio) : base(p_unidadDeTrabajo)
+        {
+            this.repositorio = p_repositorio;
+        }
+        #endregion
+
+        #region Metodos
+        public void Ejecuta(string p_empgrupo_cod, int p_ggclipr_cod, string p_contactip_cod, string p_nombre, string p_emp_cod)
+        {
+            this.Ejecuta(() =>
+            {
+                var cliente = this.repositorio.VerificaCliente(p_empgrupo_cod, p_ggclipr_cod);
+                switch (cliente)
+                {
+                    case VerificacionDatos.Ok:
+                        break;
+                    case VerificacionDatos.ErrorFormatodatos:
+                        throw new NoExisteException(Modulo.Recursos.CasosDeUso.Clientes.ClientesActualizaContacto.Cliente);
+                    case VerificacionDatos.ErrorBaseDatos:
+                    default:
+                        throw new NotSupportedException();
+                }
+                var contacto = this.repositorio.VerificaContactoCliente(p_empgrupo_cod, p_ggclipr_cod, p_contactip_cod, p_nombre);
+                switch (contacto)
+                {
+                    case VerificacionDatos.Ok:
+                        break;
+                    case VerificacionDatos.ErrorFormatodatos:
+                        throw new NoExisteException(Modulo.Recursos.CasosDeUso.Clientes.ClientesActualizaContacto.Contacto);
+                    case VerificacionDatos.ErrorBaseDatos:
+                    default:
+                        throw new NotSupportedException();
+                }
+                this.repositorio.EliminaContacto(p_empgrupo_cod, p_ggclipr_cod, p_contactip_cod, p_nombre, p_emp_cod);
+            });
+        }
+        #endregion
+    }
+}
