@@ -20,6 +20,7 @@ namespace Dalrazo.Api.Salesforce.Modulo
             ConfiguracionDeServicios.Servicios(p_opciones).AddScoped<IRepositorioDeValidaciones, RepositorioDeValidaciones>();
             ConfiguracionDeServicios.Servicios(p_opciones).AddScoped<IRepositorioDeRsocial, RepositorioDeRsocial>();
             ConfiguracionDeServicios.Servicios(p_opciones).AddScoped<IRepositorioDeClientes, RepositorioDeClientes>();
+            ConfiguracionDeServicios.Servicios(p_opciones).AddScoped<IRepositorioDeProveedores, RepositorioDeProveedores>();
         }
 
         public void ConfiguraAplicacion(ProveedorDeOpcionesDeConfiguracion p_opciones, IHostEnvironment p_entorno)

@@ -8,14 +8,17 @@ using Xunit;
 
 namespace Dalrazo.Api.Salesforce.Pruebas
 {
+    /// <summary>
+    /// Los trabajos de ClientesController y ProveedoresController; los que tienen los dos se prueban en los dos recursos.
+    /// </summary>
     [Collection(nameof(Api))]
-    public class ClientesPruebas
+    public class ClientesProveedoresPruebas
     {
         private readonly Api api;
 
         private readonly HttpClient cliente;
 
-        public ClientesPruebas(Api p_api)
+        public ClientesProveedoresPruebas(Api p_api)
         {
             api = p_api;
             cliente = p_api.ClienteConSesion();
@@ -45,11 +48,30 @@ namespace Dalrazo.Api.Salesforce.Pruebas
         }
 
         [Fact]
-        public async Task ActualizaClienteConJsonPatch()
+        public async Task CreaProveedorEnLaNumeracionComunDelGrupo()
         {
-            int l_codigo = await api.Crea("clientes");
+            int l_cliente = await api.Crea("clientes");
 
-            HttpResponseMessage l_respuesta = await cliente.PatchAsJsonAsync($"/clientes/GRUPO/{l_codigo}?emp_cod=EMP1", new object[]
+            HttpResponseMessage l_respuesta = await cliente.PostAsJsonAsync("/proveedores/GRUPO?emp_cod=EMP1", new
+            {
+                sf_ggclipr = Api.Codigo(), rsocial_cod = Api.Codigo(), ggclipr_nom = "Suministros", ggcliprobs = new Dictionary<string, string> { ["CREDITO"] = "RETENIDO" },
+            });
+
+            Assert.Equal(HttpStatusCode.OK, l_respuesta.StatusCode);
+            int l_codigo = (await l_respuesta.Content.ReadFromJsonAsync<JsonElement>()).GetProperty("ggclipr_cod").GetInt32();
+            Assert.True(l_codigo > l_cliente);
+            Assert.Equal("P|Suministros|RETENIDO", api.Valor("SELECT concat_ws('|', clipr, ggclipr_nom, ggcliprobs->>'CREDITO') FROM ggclipr " +
+                                                             "WHERE empgrupo_cod = 'GRUPO' AND ggclipr_cod = $1", l_codigo));
+        }
+
+        [Theory]
+        [InlineData("clientes")]
+        [InlineData("proveedores")]
+        public async Task ActualizaConJsonPatch(string p_recurso)
+        {
+            int l_codigo = await api.Crea(p_recurso);
+
+            HttpResponseMessage l_respuesta = await cliente.PatchAsJsonAsync($"/{p_recurso}/GRUPO/{l_codigo}?emp_cod=EMP1", new object[]
             {
                 new { op = "replace", path = "/ggclipr_nom", value = "Nuevo nombre" },
                 new { op = "add", path = "/n_copfactu", value = 3 },
@@ -61,50 +83,58 @@ namespace Dalrazo.Api.Salesforce.Pruebas
             Assert.Equal("3|www.pruebas.es|t", api.Valor("SELECT concat_ws('|', n_copfactu, web, ggclipr_nom IS NULL) FROM ggclipr WHERE empgrupo_cod = 'GRUPO' AND ggclipr_cod = $1", l_codigo));
         }
 
-        [Fact]
-        public async Task CreaContactoDelCliente()
+        [Theory]
+        [InlineData("clientes")]
+        [InlineData("proveedores")]
+        public async Task CreaContacto(string p_recurso)
         {
-            int l_codigo = await api.Crea("clientes");
+            int l_codigo = await api.Crea(p_recurso);
 
-            HttpResponseMessage l_respuesta = await CreaContacto(l_codigo, "Ana");
+            HttpResponseMessage l_respuesta = await NuevoContacto(p_recurso, l_codigo, "Ana");
 
             Assert.Equal(HttpStatusCode.NoContent, l_respuesta.StatusCode);
             Assert.Equal("ana@pruebas.es|DECISOR", api.Valor("SELECT concat_ws('|', e_mail, rsoccontacla->>'ROL') FROM rsoccontac WHERE ggclipr_cod = $1 AND nombre = 'Ana'", l_codigo));
         }
 
-        [Fact]
-        public async Task ActualizaContacto()
+        [Theory]
+        [InlineData("clientes")]
+        [InlineData("proveedores")]
+        public async Task ActualizaContacto(string p_recurso)
         {
-            int l_codigo = await api.Crea("clientes");
-            await CreaContacto(l_codigo, "Ana");
+            int l_codigo = await api.Crea(p_recurso);
+            await NuevoContacto(p_recurso, l_codigo, "Ana");
 
-            HttpResponseMessage l_respuesta = await cliente.PatchAsJsonAsync($"/clientes/GRUPO/{l_codigo}/contactos/COMERCIAL/Ana?emp_cod=EMP1",
+            HttpResponseMessage l_respuesta = await cliente.PatchAsJsonAsync($"/{p_recurso}/GRUPO/{l_codigo}/contactos/COMERCIAL/Ana?emp_cod=EMP1",
                                                                               new[] { new { op = "replace", path = "/telefonos", value = "600111222" } });
 
             Assert.Equal(HttpStatusCode.NoContent, l_respuesta.StatusCode);
             Assert.Equal("600111222", api.Valor("SELECT telefonos FROM rsoccontac WHERE ggclipr_cod = $1 AND nombre = 'Ana'", l_codigo));
         }
 
-        [Fact]
-        public async Task EliminaContacto()
+        [Theory]
+        [InlineData("clientes")]
+        [InlineData("proveedores")]
+        public async Task EliminaContacto(string p_recurso)
         {
-            int l_codigo = await api.Crea("clientes");
-            await CreaContacto(l_codigo, "Ana");
-            await CreaContacto(l_codigo, "Luis");
+            int l_codigo = await api.Crea(p_recurso);
+            await NuevoContacto(p_recurso, l_codigo, "Ana");
+            await NuevoContacto(p_recurso, l_codigo, "Luis");
 
-            HttpResponseMessage l_respuesta = await cliente.DeleteAsync($"/clientes/GRUPO/{l_codigo}/contactos/COMERCIAL/Luis?emp_cod=EMP1");
+            HttpResponseMessage l_respuesta = await cliente.DeleteAsync($"/{p_recurso}/GRUPO/{l_codigo}/contactos/COMERCIAL/Luis?emp_cod=EMP1");
 
             Assert.Equal(HttpStatusCode.NoContent, l_respuesta.StatusCode);
             Assert.Equal("Ana", api.Valor("SELECT string_agg(nombre, ',') FROM rsoccontac WHERE empgrupo_cod = 'GRUPO' AND ggclipr_cod = $1", l_codigo));
         }
 
-        [Fact]
-        public async Task CreaDireccionesConElSiguienteCodigoDeLaRazonSocial()
+        [Theory]
+        [InlineData("clientes")]
+        [InlineData("proveedores")]
+        public async Task CreaDireccionesConElSiguienteCodigoDeLaRazonSocial(string p_recurso)
         {
-            int l_codigo = await api.Crea("clientes");
+            int l_codigo = await api.Crea(p_recurso);
 
-            string l_soc = await CreaDireccion(l_codigo, "SOC");
-            string l_fac = await CreaDireccion(l_codigo, "FAC");
+            string l_soc = await NuevaDireccion(p_recurso, l_codigo, "SOC");
+            string l_fac = await NuevaDireccion(p_recurso, l_codigo, "FAC");
 
             Assert.Equal(("1", "2"), (l_soc, l_fac));
             Assert.Equal("FAC:2:Calle FAC,SOC:1:Calle SOC",
@@ -112,14 +142,16 @@ namespace Dalrazo.Api.Salesforce.Pruebas
                                    "JOIN rsocdir d USING (rsocial_cod, rsocdir_cod) WHERE l.empgrupo_cod = 'GRUPO' AND l.ggclipr_cod = $1", l_codigo));
         }
 
-        [Fact]
-        public async Task ActualizaDireccionDelTipo()
+        [Theory]
+        [InlineData("clientes")]
+        [InlineData("proveedores")]
+        public async Task ActualizaDireccionDelTipo(string p_recurso)
         {
-            int l_codigo = await api.Crea("clientes");
-            await CreaDireccion(l_codigo, "SOC");
-            await CreaDireccion(l_codigo, "FAC");
+            int l_codigo = await api.Crea(p_recurso);
+            await NuevaDireccion(p_recurso, l_codigo, "SOC");
+            await NuevaDireccion(p_recurso, l_codigo, "FAC");
 
-            HttpResponseMessage l_respuesta = await cliente.PatchAsJsonAsync($"/clientes/GRUPO/{l_codigo}/direcciones/Fac?emp_cod=EMP1",
+            HttpResponseMessage l_respuesta = await cliente.PatchAsJsonAsync($"/{p_recurso}/GRUPO/{l_codigo}/direcciones/Fac?emp_cod=EMP1",
                                                                               new[] { new { op = "replace", path = "/cod_postal", value = "48001" } });
 
             Assert.Equal(HttpStatusCode.NoContent, l_respuesta.StatusCode);
@@ -127,14 +159,16 @@ namespace Dalrazo.Api.Salesforce.Pruebas
                                           "WHERE l.empgrupo_cod = 'GRUPO' AND l.ggclipr_cod = $1 AND d.cod_postal = '48001'", l_codigo));
         }
 
-        [Fact]
-        public async Task EliminaDireccionDelTipo()
+        [Theory]
+        [InlineData("clientes")]
+        [InlineData("proveedores")]
+        public async Task EliminaDireccionDelTipo(string p_recurso)
         {
-            int l_codigo = await api.Crea("clientes");
-            await CreaDireccion(l_codigo, "SOC");
-            await CreaDireccion(l_codigo, "FAC");
+            int l_codigo = await api.Crea(p_recurso);
+            await NuevaDireccion(p_recurso, l_codigo, "SOC");
+            await NuevaDireccion(p_recurso, l_codigo, "FAC");
 
-            HttpResponseMessage l_respuesta = await cliente.DeleteAsync($"/clientes/GRUPO/{l_codigo}/direcciones/Fac?emp_cod=EMP1");
+            HttpResponseMessage l_respuesta = await cliente.DeleteAsync($"/{p_recurso}/GRUPO/{l_codigo}/direcciones/Fac?emp_cod=EMP1");
 
             Assert.Equal(HttpStatusCode.NoContent, l_respuesta.StatusCode);
             Assert.Equal("SOC", api.Valor("SELECT string_agg(tipo, ',') FROM ggcliprdir WHERE empgrupo_cod = 'GRUPO' AND ggclipr_cod = $1", l_codigo));
@@ -145,32 +179,36 @@ namespace Dalrazo.Api.Salesforce.Pruebas
 
         #region Errores
 
-        [Fact]
-        public async Task EmpresaClienteTipoDeContactoOContactoQueNoExistenResponden404()
+        [Theory]
+        [InlineData("clientes", "cliente")]
+        [InlineData("proveedores", "proveedor")]
+        public async Task EmpresaClienteTipoDeContactoOContactoQueNoExistenResponden404(string p_recurso, string p_nombre)
         {
-            int l_codigo = await api.Crea("clientes");
+            int l_codigo = await api.Crea(p_recurso);
 
-            HttpResponseMessage l_empresa = await cliente.PostAsJsonAsync("/clientes/GRUPO?emp_cod=NOEXISTE", new { sf_ggclipr = Api.Codigo(), rsocial_cod = Api.Codigo() });
-            HttpResponseMessage l_cliente = await cliente.PatchAsJsonAsync("/clientes/GRUPO/999999?emp_cod=EMP1", new[] { new { op = "replace", path = "/web", value = "x" } });
-            HttpResponseMessage l_tipo = await cliente.PostAsJsonAsync($"/clientes/GRUPO/{l_codigo}/contactos?emp_cod=EMP1",
+            HttpResponseMessage l_empresa = await cliente.PostAsJsonAsync($"/{p_recurso}/GRUPO?emp_cod=NOEXISTE", new { sf_ggclipr = Api.Codigo(), rsocial_cod = Api.Codigo() });
+            HttpResponseMessage l_registro = await cliente.PatchAsJsonAsync($"/{p_recurso}/GRUPO/999999?emp_cod=EMP1", new[] { new { op = "replace", path = "/web", value = "x" } });
+            HttpResponseMessage l_tipo = await cliente.PostAsJsonAsync($"/{p_recurso}/GRUPO/{l_codigo}/contactos?emp_cod=EMP1",
                                                                           new { sf_cod = "S", contactip_cod = "NOEXISTE", nombre = "Ana" });
-            HttpResponseMessage l_contacto = await cliente.DeleteAsync($"/clientes/GRUPO/{l_codigo}/contactos/COMERCIAL/Nadie?emp_cod=EMP1");
+            HttpResponseMessage l_contacto = await cliente.DeleteAsync($"/{p_recurso}/GRUPO/{l_codigo}/contactos/COMERCIAL/Nadie?emp_cod=EMP1");
 
             Assert.Equal(HttpStatusCode.NotFound, l_empresa.StatusCode);
-            Assert.Equal(HttpStatusCode.NotFound, l_cliente.StatusCode);
+            Assert.Equal(HttpStatusCode.NotFound, l_registro.StatusCode);
             Assert.Equal(HttpStatusCode.NotFound, l_tipo.StatusCode);
             Assert.Equal(HttpStatusCode.NotFound, l_contacto.StatusCode);
-            Assert.Contains("No existe el contacto del cliente.", await l_contacto.Content.ReadAsStringAsync());
+            Assert.Contains($"No existe el contacto del {p_nombre}.", await l_contacto.Content.ReadAsStringAsync());
             Assert.Equal(0L, api.Valor("SELECT count(*) FROM rsoccontac WHERE ggclipr_cod = $1", l_codigo));
         }
 
-        [Fact]
-        public async Task CodigoDeSalesforceYaUsadoResponde404SinCrearOtroCliente()
+        [Theory]
+        [InlineData("clientes")]
+        [InlineData("proveedores")]
+        public async Task CodigoDeSalesforceYaUsadoResponde404SinCrearOtro(string p_recurso)
         {
             string l_sf = Api.Codigo();
             await cliente.PostAsJsonAsync("/clientes/GRUPO?emp_cod=EMP1", new { sf_ggclipr = l_sf, rsocial_cod = Api.Codigo() });
 
-            HttpResponseMessage l_respuesta = await cliente.PostAsJsonAsync("/clientes/GRUPO?emp_cod=EMP1", new { sf_ggclipr = l_sf, rsocial_cod = Api.Codigo() });
+            HttpResponseMessage l_respuesta = await cliente.PostAsJsonAsync($"/{p_recurso}/GRUPO?emp_cod=EMP1", new { sf_ggclipr = l_sf, rsocial_cod = Api.Codigo() });
 
             Assert.Equal(HttpStatusCode.NotFound, l_respuesta.StatusCode);
             Assert.Equal(1L, api.Valor("SELECT count(*) FROM ggclipr WHERE sf_ggclipr = $1", l_sf));
@@ -204,15 +242,38 @@ namespace Dalrazo.Api.Salesforce.Pruebas
             Assert.Equal(HttpStatusCode.BadRequest, l_sinEmpresa.StatusCode);
         }
 
+        [Fact]
+        public async Task TipoDeDireccionQueLaRutaDeProveedorNoAdmiteResponde400()
+        {
+            int l_codigo = await api.Crea("proveedores");
+
+            HttpResponseMessage l_actualiza = await cliente.PatchAsJsonAsync($"/proveedores/GRUPO/{l_codigo}/direcciones/ENV?emp_cod=EMP1", new object[0]);
+            HttpResponseMessage l_elimina = await cliente.DeleteAsync($"/proveedores/GRUPO/{l_codigo}/direcciones/SOC?emp_cod=EMP1");
+
+            Assert.Equal(HttpStatusCode.BadRequest, l_actualiza.StatusCode);
+            Assert.Equal(HttpStatusCode.BadRequest, l_elimina.StatusCode);
+        }
+
+        [Fact]
+        public async Task CodigoDeClienteEnRutaDeProveedorResponde404()
+        {
+            int l_codigo = await api.Crea("clientes");
+
+            HttpResponseMessage l_respuesta = await cliente.PostAsJsonAsync($"/proveedores/GRUPO/{l_codigo}/direcciones?emp_cod=EMP1", new { tipo = "SOC", dir = "Calle" });
+
+            Assert.Equal(HttpStatusCode.NotFound, l_respuesta.StatusCode);
+            Assert.Equal(0L, api.Valor("SELECT count(*) FROM ggcliprdir WHERE empgrupo_cod = 'GRUPO' AND ggclipr_cod = $1", l_codigo));
+        }
+
         #endregion
 
-        private Task<HttpResponseMessage> CreaContacto(int p_codigo, string p_nombre)
-            => cliente.PostAsJsonAsync($"/clientes/GRUPO/{p_codigo}/contactos?emp_cod=EMP1",
+        private Task<HttpResponseMessage> NuevoContacto(string p_recurso, int p_codigo, string p_nombre)
+            => cliente.PostAsJsonAsync($"/{p_recurso}/GRUPO/{p_codigo}/contactos?emp_cod=EMP1",
                                        new { sf_cod = Api.Codigo(), contactip_cod = "COMERCIAL", nombre = p_nombre, e_mail = "ana@pruebas.es", rsoccontacla = new Dictionary<string, string> { ["ROL"] = "DECISOR" } });
 
-        private async Task<string> CreaDireccion(int p_codigo, string p_tipo)
+        private async Task<string> NuevaDireccion(string p_recurso, int p_codigo, string p_tipo)
         {
-            HttpResponseMessage l_respuesta = await cliente.PostAsJsonAsync($"/clientes/GRUPO/{p_codigo}/direcciones?emp_cod=EMP1", new { tipo = p_tipo, dir = "Calle " + p_tipo });
+            HttpResponseMessage l_respuesta = await cliente.PostAsJsonAsync($"/{p_recurso}/GRUPO/{p_codigo}/direcciones?emp_cod=EMP1", new { tipo = p_tipo, dir = "Calle " + p_tipo });
             Assert.Equal(HttpStatusCode.OK, l_respuesta.StatusCode);
             return (await l_respuesta.Content.ReadFromJsonAsync<JsonElement>()).GetProperty("rsocdir_cod").GetString();
         }
