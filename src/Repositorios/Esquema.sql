@@ -112,3 +112,64 @@ CREATE TABLE sfcodigo (
     sf_cod       text NOT NULL,
     PRIMARY KEY (empgrupo_cod, emp_cod, tabla, sf_cod)
 );
+
+-- Revisiones de las ofertas de venta (n_ofe: el siguiente número de la empresa y el tipo), con su total i_ofeext.
+CREATE TABLE ggofe (
+    empgrupo_cod   text    NOT NULL,
+    emp_cod        text    NOT NULL,
+    ggofetip_cod   text    NOT NULL,
+    n_ofe          integer NOT NULL,
+    n_revision     integer NOT NULL,
+    sf_quote       text,
+    sf_oportunidad text,
+    ggclipr_cod    integer NOT NULL,
+    rscodir_env    text,
+    rsocdir_fac    text,
+    f_ofe          date,
+    ggestado_cod   text,
+    su_ref_ofe     text,
+    ggestcampa_cod text,
+    monedas_cod    text,
+    i_ofeext       numeric,
+    ggofeclasi     jsonb,
+    ggofeobs       jsonb,
+    PRIMARY KEY (empgrupo_cod, emp_cod, ggofetip_cod, n_ofe, n_revision)
+);
+
+-- Capítulos de una revisión, numerados desde 1.
+CREATE TABLE ggofecap (
+    empgrupo_cod text    NOT NULL,
+    emp_cod      text    NOT NULL,
+    ggofetip_cod text    NOT NULL,
+    n_ofe        integer NOT NULL,
+    n_revision   integer NOT NULL,
+    capitulo     integer NOT NULL,
+    descrip      text,
+    PRIMARY KEY (empgrupo_cod, emp_cod, ggofetip_cod, n_ofe, n_revision, capitulo),
+    FOREIGN KEY (empgrupo_cod, emp_cod, ggofetip_cod, n_ofe, n_revision) REFERENCES ggofe ON DELETE CASCADE
+);
+
+-- Líneas de un capítulo, numeradas desde 1 en cada capítulo.
+CREATE TABLE ggofelin (
+    empgrupo_cod text    NOT NULL,
+    emp_cod      text    NOT NULL,
+    ggofetip_cod text    NOT NULL,
+    n_ofe        integer NOT NULL,
+    n_revision   integer NOT NULL,
+    capitulo     integer NOT NULL,
+    n_lin        integer NOT NULL,
+    sf_ggofelin  text,
+    gaart_cod    text,
+    descrip      text,
+    gaalmnom_cod text,
+    c_uni1       numeric,
+    pr_precio    numeric,
+    pj_dtomed    numeric,
+    i_netoext    numeric,
+    obser        text,
+    f_entrprev   date,
+    ggofelcla    jsonb,
+    ggofelobs    jsonb,
+    PRIMARY KEY (empgrupo_cod, emp_cod, ggofetip_cod, n_ofe, n_revision, capitulo, n_lin),
+    FOREIGN KEY (empgrupo_cod, emp_cod, ggofetip_cod, n_ofe, n_revision, capitulo) REFERENCES ggofecap ON DELETE CASCADE
+);

@@ -123,7 +123,7 @@ namespace Dalrazo.Api.Salesforce.Repositorios
         }
 
         protected void ActualizaClienteProveedor(string p_empgrupo_cod, int p_ggclipr_cod, JsonPatchOperacion[] p_peticion)
-            => Actualiza("ggclipr", new { empgrupo_cod = p_empgrupo_cod, ggclipr_cod = p_ggclipr_cod }, ParcheJson.Cambios(p_peticion, camposClienteProveedor));
+            => Actualiza("ggclipr", ParcheJson.Cambios(p_peticion, camposClienteProveedor), new { empgrupo_cod = p_empgrupo_cod, ggclipr_cod = p_ggclipr_cod });
 
         #endregion
 
@@ -148,8 +148,8 @@ namespace Dalrazo.Api.Salesforce.Repositorios
             });
 
         public void ActualizaContacto(string p_empgrupo_cod, string p_emp_cod, int p_ggclipr_cod, string p_contactip_cod, string p_nombre, JsonPatchOperacion[] p_peticion)
-            => Actualiza("rsoccontac", new { empgrupo_cod = p_empgrupo_cod, ggclipr_cod = p_ggclipr_cod, contactip_cod = p_contactip_cod, nombre = p_nombre },
-                         ParcheJson.Cambios(p_peticion, camposContacto));
+            => Actualiza("rsoccontac", ParcheJson.Cambios(p_peticion, camposContacto),
+                         new { empgrupo_cod = p_empgrupo_cod, ggclipr_cod = p_ggclipr_cod, contactip_cod = p_contactip_cod, nombre = p_nombre });
 
         public void EliminaContacto(string p_empgrupo_cod, int p_ggclipr_cod, string p_contactip_cod, string p_nombre, string p_emp_cod)
             => Consulta("DELETE FROM rsoccontac WHERE empgrupo_cod = @empgrupo_cod AND ggclipr_cod = @ggclipr_cod AND contactip_cod = @contactip_cod AND nombre = @nombre",

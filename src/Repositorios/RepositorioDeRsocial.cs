@@ -48,6 +48,6 @@ namespace Dalrazo.Api.Salesforce.Repositorios
         }
 
         public void ActualizaDireccion(string p_rsocial_cod, string p_rsocdir_cod, JsonPatchOperacion[] p_peticion)
-            => Actualiza("rsocdir", new { rsocial_cod = p_rsocial_cod, rsocdir_cod = p_rsocdir_cod }, ParcheJson.Cambios(p_peticion, camposDireccion));
+            => Actualiza("rsocdir", ParcheJson.Cambios(p_peticion, camposDireccion), new { rsocial_cod = p_rsocial_cod, rsocdir_cod = p_rsocdir_cod });
     }
 }

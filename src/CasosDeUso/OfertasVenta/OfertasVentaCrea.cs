@@ -35,15 +35,18 @@ namespace Dalrazo.Api.Salesforce.CasosDeUso.OfertasVenta
         /// <param name="p_unidadDeTrabajo">El valor de la propiedad UnidadDeTrabajo.</param>
         /// <param name="p_repositorioDeOfertasVenta">El valor de la propiedad <see cref="repositorioDeOfertasVenta"/>.</param>
         /// <param name="p_repositorioDeClientes">El valor de la propiedad <see cref="repositorioDeClientes"/>.</param>
+        /// <param name="p_repositorioDeValidaciones">El valor de la propiedad <see cref="repositorioDeValidaciones"/>.</param>
         public OfertasVentaCrea(
                 IUnidadDeTrabajo p_unidadDeTrabajo,
                 IRepositorioDeOfertasVenta p_repositorioDeOfertasVenta,
-                IRepositorioDeClientes p_repositorioDeClientes
+                IRepositorioDeClientes p_repositorioDeClientes,
+                IRepositorioDeValidaciones p_repositorioDeValidaciones
             ) :
             base(p_unidadDeTrabajo)
         {
             repositorioDeOfertasVenta = p_repositorioDeOfertasVenta;
             repositorioDeClientes = p_repositorioDeClientes;
+            repositorioDeValidaciones = p_repositorioDeValidaciones;
         }
 
         #endregion

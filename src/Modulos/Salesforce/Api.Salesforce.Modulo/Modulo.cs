@@ -21,6 +21,7 @@ namespace Dalrazo.Api.Salesforce.Modulo
             ConfiguracionDeServicios.Servicios(p_opciones).AddScoped<IRepositorioDeRsocial, RepositorioDeRsocial>();
             ConfiguracionDeServicios.Servicios(p_opciones).AddScoped<IRepositorioDeClientes, RepositorioDeClientes>();
             ConfiguracionDeServicios.Servicios(p_opciones).AddScoped<IRepositorioDeProveedores, RepositorioDeProveedores>();
+            ConfiguracionDeServicios.Servicios(p_opciones).AddScoped<IRepositorioDeOfertasVenta, RepositorioDeOfertasVenta>();
         }
 
         public void ConfiguraAplicacion(ProveedorDeOpcionesDeConfiguracion p_opciones, IHostEnvironment p_entorno)
