@@ -62,6 +62,22 @@ namespace Dalrazo.Api.Salesforce.Pruebas
     }
 
     /// <summary>
+    /// Base de las clases de pruebas: el host, que todas comparten, y un cliente con la sesión iniciada.
+    /// </summary>
+    public abstract class PruebasDeApi
+    {
+        protected readonly Api api;
+
+        protected readonly HttpClient cliente;
+
+        protected PruebasDeApi(Api p_api)
+        {
+            api = p_api;
+            cliente = p_api.ClienteConSesion();
+        }
+    }
+
+    /// <summary>
     /// Todas las pruebas usan un mismo host.
     /// </summary>
     [CollectionDefinition(nameof(Api))]

@@ -7,11 +7,11 @@ using Xunit;
 namespace Dalrazo.Api.Salesforce.Pruebas
 {
     [Collection(nameof(Api))]
-    public class AutenticacionPruebas
+    public class AutenticacionPruebas : PruebasDeApi
     {
-        private readonly Api api;
-
-        public AutenticacionPruebas(Api p_api) => api = p_api;
+        public AutenticacionPruebas(Api p_api) : base(p_api)
+        {
+        }
 
         [Fact]
         public async Task SinTokenOConOtroTokenResponde401()

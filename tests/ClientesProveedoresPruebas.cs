@@ -12,16 +12,10 @@ namespace Dalrazo.Api.Salesforce.Pruebas
     /// Los trabajos de ClientesController y ProveedoresController; los que tienen los dos se prueban en los dos recursos.
     /// </summary>
     [Collection(nameof(Api))]
-    public class ClientesProveedoresPruebas
+    public class ClientesProveedoresPruebas : PruebasDeApi
     {
-        private readonly Api api;
-
-        private readonly HttpClient cliente;
-
-        public ClientesProveedoresPruebas(Api p_api)
+        public ClientesProveedoresPruebas(Api p_api) : base(p_api)
         {
-            api = p_api;
-            cliente = p_api.ClienteConSesion();
         }
 
         #region Trabajos

@@ -10,16 +10,10 @@ using Xunit;
 namespace Dalrazo.Api.Salesforce.Pruebas
 {
     [Collection(nameof(Api))]
-    public class OfertasVentaPruebas
+    public class OfertasVentaPruebas : PruebasDeApi
     {
-        private readonly Api api;
-
-        private readonly HttpClient cliente;
-
-        public OfertasVentaPruebas(Api p_api)
+        public OfertasVentaPruebas(Api p_api) : base(p_api)
         {
-            api = p_api;
-            cliente = p_api.ClienteConSesion();
         }
 
         #region Trabajos

@@ -8,16 +8,10 @@ using Xunit;
 namespace Dalrazo.Api.Salesforce.Pruebas
 {
     [Collection(nameof(Api))]
-    public class RsocialPruebas
+    public class RsocialPruebas : PruebasDeApi
     {
-        private readonly Api api;
-
-        private readonly HttpClient cliente;
-
-        public RsocialPruebas(Api p_api)
+        public RsocialPruebas(Api p_api) : base(p_api)
         {
-            api = p_api;
-            cliente = p_api.ClienteConSesion();
         }
 
         [Fact]
