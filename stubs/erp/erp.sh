@@ -15,6 +15,7 @@ conexion=$(grep -o '"Erp": *"[^"]*"' stubs/Dalrazo.Api.Host/appsettings.json | c
 valor() { tr ';' '\n' <<<"$conexion" | sed -n "s/^$1=//p"; }
 servidor=$(valor Host) puerto=$(valor Port) base=$(valor Database) usuario=$(valor Username) clave=$(valor Password)
 
+export PGOPTIONS='-c client_min_messages=warning'
 administra() { runuser -u postgres -- psql -q -v ON_ERROR_STOP=1 "$@"; }
 administra -c "DROP DATABASE IF EXISTS $base WITH (FORCE)"
 administra -c "DROP ROLE IF EXISTS $usuario"
