@@ -240,7 +240,7 @@ namespace Dalrazo.Api.Salesforce.Controladores.Proveedores
     public class ProveedoresCreaDireccionDireccion
     {
         [Required]
-        public TipoDireccion Tipo { get; set; }
+        public TipoDireccion? Tipo { get; set; }
 
         [MaxLength(40)]
         public string? Rscodir_nom { get; set; }
@@ -309,7 +309,7 @@ namespace Dalrazo.Api.Salesforce.Controladores.Proveedores
     {
         public static IProveedoresCreaDireccion.Direccion Ejecuta(this IProveedoresCreaDireccion p_casoDeUso, string p_empgrupo_cod, string p_emp_cod, int p_ggclipr_cod, ProveedoresCreaDireccionDireccion p_peticion)
         {
-            return p_casoDeUso.Ejecuta(p_empgrupo_cod, p_emp_cod, p_ggclipr_cod, ProveedoresCreaDireccionDireccion.TipoDireccionExtensiones.AModeloDeCasoDeUso(p_peticion.Tipo), p_peticion.Rscodir_nom, p_peticion.Dir, p_peticion.Cod_postal, p_peticion.Iso_cod, p_peticion.Provi_cod, p_peticion.Poblac_cod, p_peticion.Poblac_nom, p_peticion.Telefonos, p_peticion.Telefax, p_peticion.E_mail, p_peticion.Ggmenvio_cod);
+            return p_casoDeUso.Ejecuta(p_empgrupo_cod, p_emp_cod, p_ggclipr_cod, ProveedoresCreaDireccionDireccion.TipoDireccionExtensiones.AModeloDeCasoDeUso(p_peticion.Tipo.Value), p_peticion.Rscodir_nom, p_peticion.Dir, p_peticion.Cod_postal, p_peticion.Iso_cod, p_peticion.Provi_cod, p_peticion.Poblac_cod, p_peticion.Poblac_nom, p_peticion.Telefonos, p_peticion.Telefax, p_peticion.E_mail, p_peticion.Ggmenvio_cod);
         }
     }
 

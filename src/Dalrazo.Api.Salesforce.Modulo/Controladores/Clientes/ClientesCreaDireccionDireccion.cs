@@ -12,7 +12,7 @@ namespace Dalrazo.Api.Salesforce.Controladores.Clientes
     public class ClientesCreaDireccionDireccion
     {
         [Required]
-        public TipoDireccion Tipo { get; set; }
+        public TipoDireccion? Tipo { get; set; }
         
         [MaxLength(40)]
         public string Rscodir_nom { get; set; }
@@ -118,7 +118,7 @@ namespace Dalrazo.Api.Salesforce.Controladores.Clientes
                 p_empgrupo_cod,
                 p_emp_cod,
                 p_ggclipr_cod,
-                ClientesCreaDireccionDireccion.TipoDireccionExtensiones.AModeloDeCasoDeUso(p_peticion.Tipo),
+                ClientesCreaDireccionDireccion.TipoDireccionExtensiones.AModeloDeCasoDeUso(p_peticion.Tipo.Value),
                 p_peticion.Rscodir_nom,
                 p_peticion.Dir,
                 p_peticion.Cod_postal,
