@@ -144,7 +144,7 @@ namespace Dalrazo.Api.Salesforce.Controladores.Proveedores
 
         private IActionResult ProveedoresCreaDireccion(string p_empgrupo_cod, string p_emp_cod, int p_ggclipr_cod, ProveedoresCreaDireccionDireccion p_peticion, IProveedoresCreaDireccion p_casoDeUso)
         {
-            var v_cuerpo = p_casoDeUso.Ejecuta(p_empgrupo_cod, p_emp_cod, p_ggclipr_cod, p_peticion);
+            var v_cuerpo = p_casoDeUso.Ejecuta(p_empgrupo_cod, p_emp_cod, p_ggclipr_cod, p_peticion).ModeloDeRespuesta();
 
             return Ok(v_cuerpo);
         }

@@ -270,14 +270,15 @@ namespace Dalrazo.Api.Salesforce.Controladores.Clientes
             ClientesCreaDireccionDireccion p_peticion,
             IClientesCreaDireccion p_casoDeUso
         ) {
-            IClientesCreaDireccion.Direccion l_respuesta = p_casoDeUso
+            ClientesCreaDireccionRespuestaCreadoDireccion l_respuesta = p_casoDeUso
                .Ejecuta
                 (
                     p_empgrupo_cod,
                     p_emp_cod,
                     p_ggclipr_cod,
                     p_peticion
-                );
+                )
+               .ModeloDeRespuesta();
             
             return Ok(l_respuesta);
         }
