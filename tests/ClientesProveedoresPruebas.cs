@@ -32,7 +32,7 @@ namespace Dalrazo.Api.Salesforce.Pruebas
                 ggcliclasi = new Dictionary<string, string> { ["SECTOR"] = "FERRETERIA", ["ZONA"] = "NORTE" },
             });
 
-            Assert.Equal(HttpStatusCode.OK, l_respuesta.StatusCode);
+            Assert.Equal(HttpStatusCode.Created, l_respuesta.StatusCode);
             int l_codigo = (await l_respuesta.Content.ReadFromJsonAsync<JsonElement>()).GetProperty("ggclipr_cod").GetInt32();
             Assert.Equal("C|Ferretería|2026-01-15|TRF|NORTE",
                          api.Valor("SELECT concat_ws('|', clipr, ggclipr_nom, f_alta, rsoccondi->>'fpago_cod', ggcliclasi->>'ZONA') FROM ggclipr " +
@@ -51,7 +51,7 @@ namespace Dalrazo.Api.Salesforce.Pruebas
                 sf_ggclipr = Api.Codigo(), rsocial_cod = Api.Codigo(), ggclipr_nom = "Suministros", ggcliprobs = new Dictionary<string, string> { ["CREDITO"] = "RETENIDO" },
             });
 
-            Assert.Equal(HttpStatusCode.OK, l_respuesta.StatusCode);
+            Assert.Equal(HttpStatusCode.Created, l_respuesta.StatusCode);
             int l_codigo = (await l_respuesta.Content.ReadFromJsonAsync<JsonElement>()).GetProperty("ggclipr_cod").GetInt32();
             Assert.True(l_codigo > l_cliente);
             Assert.Equal("P|Suministros|RETENIDO", api.Valor("SELECT concat_ws('|', clipr, ggclipr_nom, ggcliprobs->>'CREDITO') FROM ggclipr " +
@@ -86,7 +86,7 @@ namespace Dalrazo.Api.Salesforce.Pruebas
 
             HttpResponseMessage l_respuesta = await NuevoContacto(p_recurso, l_codigo, "Ana");
 
-            Assert.Equal(HttpStatusCode.NoContent, l_respuesta.StatusCode);
+            Assert.Equal(HttpStatusCode.Created, l_respuesta.StatusCode);
             Assert.Equal("ana@pruebas.es|DECISOR", api.Valor("SELECT concat_ws('|', e_mail, rsoccontacla->>'ROL') FROM rsoccontac WHERE ggclipr_cod = $1 AND nombre = 'Ana'", l_codigo));
         }
 
@@ -268,7 +268,7 @@ namespace Dalrazo.Api.Salesforce.Pruebas
         private async Task<string> NuevaDireccion(string p_recurso, int p_codigo, string p_tipo)
         {
             HttpResponseMessage l_respuesta = await cliente.PostAsJsonAsync($"/{p_recurso}/GRUPO/{p_codigo}/direcciones?emp_cod=EMP1", new { tipo = p_tipo, dir = "Calle " + p_tipo });
-            Assert.Equal(HttpStatusCode.OK, l_respuesta.StatusCode);
+            Assert.Equal(HttpStatusCode.Created, l_respuesta.StatusCode);
             return (await l_respuesta.Content.ReadFromJsonAsync<JsonElement>()).GetProperty("rsocdir_cod").GetString();
         }
     }

@@ -26,7 +26,7 @@ namespace Dalrazo.Api.Salesforce.Pruebas
 
             HttpResponseMessage l_respuesta = await cliente.PostAsJsonAsync("/ofertas-venta/GRUPO/EMP1", Oferta(l_cliente, l_quote));
 
-            Assert.Equal(HttpStatusCode.OK, l_respuesta.StatusCode);
+            Assert.Equal(HttpStatusCode.Created, l_respuesta.StatusCode);
             JsonElement l_oferta = await l_respuesta.Content.ReadFromJsonAsync<JsonElement>();
             int l_n_ofe = l_oferta.GetProperty("n_ofe").GetInt32();
             Assert.Equal((1, 109m), (l_oferta.GetProperty("n_revision").GetInt32(), l_oferta.GetProperty("i_ofeext").GetDecimal()));
@@ -84,7 +84,7 @@ namespace Dalrazo.Api.Salesforce.Pruebas
                                                                              new { sf_ggofelin = Api.Codigo(), gaart_cod = "PINT", c_uni1 = 3, pr_precio = 20, pj_dtomed = 10 });
             HttpResponseMessage l_sinPrecio = await cliente.PostAsJsonAsync($"{Ruta(l_n_ofe)}/capitulos/2/lineas", new { sf_ggofelin = Api.Codigo(), gaart_cod = "REGALO", c_uni1 = 5 });
 
-            Assert.Equal(HttpStatusCode.OK, l_respuesta.StatusCode);
+            Assert.Equal(HttpStatusCode.Created, l_respuesta.StatusCode);
             JsonElement l_linea = await l_respuesta.Content.ReadFromJsonAsync<JsonElement>();
             Assert.Equal((3, 54m), (l_linea.GetProperty("n_lin").GetInt32(), l_linea.GetProperty("i_netoext").GetDecimal()));
             Assert.Equal(0m, (await l_sinPrecio.Content.ReadFromJsonAsync<JsonElement>()).GetProperty("i_netoext").GetDecimal());

@@ -21,7 +21,7 @@ namespace Dalrazo.Api.Salesforce.Pruebas
 
             HttpResponseMessage l_respuesta = await cliente.PostAsJsonAsync($"/rsocial/{l_rsocial}/direcciones", new { rscodir_nom = "Almacén", dir = "Polígono Sur 4" });
 
-            Assert.Equal(HttpStatusCode.OK, l_respuesta.StatusCode);
+            Assert.Equal(HttpStatusCode.Created, l_respuesta.StatusCode);
             Assert.Equal("2", (await l_respuesta.Content.ReadFromJsonAsync<JsonElement>()).GetProperty("rsocdir_cod").GetString());
             Assert.Equal("Almacén|Polígono Sur 4", api.Valor("SELECT concat_ws('|', rscodir_nom, dir) FROM rsocdir WHERE rsocial_cod = $1 AND rsocdir_cod = '2'", l_rsocial));
         }

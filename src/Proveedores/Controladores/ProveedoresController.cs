@@ -36,7 +36,7 @@ namespace Dalrazo.Api.Salesforce.Controladores.Proveedores
         {
             var v_cuerpo = p_casoDeUso.Ejecuta(p_empgrupo_cod, p_emp_cod, p_peticion).ModeloDeRespuesta();
 
-            return Ok(v_cuerpo);
+            return CreatedAtRoute("proveedoresActualiza", new { empgrupo_cod = p_empgrupo_cod, ggclipr_cod = v_cuerpo.Ggclipr_cod, emp_cod = p_emp_cod }, v_cuerpo);
         }
 
         [Authorize]
@@ -80,7 +80,7 @@ namespace Dalrazo.Api.Salesforce.Controladores.Proveedores
         {
             p_casoDeUso.Ejecuta(p_empgrupo_cod, p_ggclipr_cod, p_emp_cod, p_peticion);
 
-            return NoContent();
+            return CreatedAtRoute("proveedoresActualizaContacto", new { empgrupo_cod = p_empgrupo_cod, ggclipr_cod = p_ggclipr_cod, contactip_cod = p_peticion.Contactip_cod, nombre = p_peticion.Nombre, emp_cod = p_emp_cod }, null);
         }
 
         [Authorize]
@@ -146,7 +146,7 @@ namespace Dalrazo.Api.Salesforce.Controladores.Proveedores
         {
             var v_cuerpo = p_casoDeUso.Ejecuta(p_empgrupo_cod, p_emp_cod, p_ggclipr_cod, p_peticion).ModeloDeRespuesta();
 
-            return Ok(v_cuerpo);
+            return CreatedAtRoute("proveedoresActualizaDireccion", new { empgrupo_cod = p_empgrupo_cod, ggclipr_cod = p_ggclipr_cod, tipo = p_peticion.Tipo, emp_cod = p_emp_cod }, v_cuerpo);
         }
 
         [Authorize]

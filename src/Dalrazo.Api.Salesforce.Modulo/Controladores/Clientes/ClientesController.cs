@@ -50,7 +50,7 @@ namespace Dalrazo.Api.Salesforce.Controladores.Clientes
                .Ejecuta(p_empgrupo_cod, p_emp_cod, p_peticion)
                .ModeloDeRespuesta();
             
-            return Ok(l_respuesta);
+            return CreatedAtRoute("clientesActualiza", new { empgrupo_cod = p_empgrupo_cod, ggclipr_cod = l_respuesta.Ggclipr_cod, emp_cod = p_emp_cod }, l_respuesta);
         }
 
         [Authorize]
@@ -133,7 +133,7 @@ namespace Dalrazo.Api.Salesforce.Controladores.Clientes
                 p_emp_cod,
                 p_peticion
             );
-            return NoContent();
+            return CreatedAtRoute("clientesActualizaContacto", new { empgrupo_cod = p_empgrupo_cod, ggclipr_cod = p_ggclipr_cod, contactip_cod = p_peticion.Contactip_cod, nombre = p_peticion.Nombre, emp_cod = p_emp_cod }, null);
         }
 
         [Authorize]
@@ -280,7 +280,7 @@ namespace Dalrazo.Api.Salesforce.Controladores.Clientes
                 )
                .ModeloDeRespuesta();
             
-            return Ok(l_respuesta);
+            return CreatedAtRoute("clientesActualizaDireccion", new { empgrupo_cod = p_empgrupo_cod, ggclipr_cod = p_ggclipr_cod, tipo = p_peticion.Tipo, emp_cod = p_emp_cod }, l_respuesta);
         }
 
         [Authorize]

@@ -47,7 +47,7 @@ namespace Dalrazo.Api.Salesforce.Controladores.OfertasVenta
 		)
 		{
 			var respuesta = p_casoDeUso.Ejecuta(p_empgrupo_cod: p_empgrupo_cod, p_emp_cod: p_emp_cod, p_ggofetip_cod: p_ggofetip_cod, p_n_ofe: p_n_ofe, p_n_revision: p_n_revision, p_capitulo: p_capitulo, p_peticion: p_peticion).ModeloDeRespuesta();
-			return Ok(respuesta);
+			return CreatedAtRoute("ofertasVentaActualizaLinea", new { empgrupo_cod = p_empgrupo_cod, emp_cod = p_emp_cod, ggofetip_cod = p_ggofetip_cod, n_ofe = p_n_ofe, n_revision = p_n_revision, capitulo = p_capitulo, n_lin = respuesta.N_lin }, respuesta);
 		}
 	}
 }

@@ -39,7 +39,7 @@ namespace Dalrazo.Api.Salesforce.Controladores.OfertasVenta
 		)
 		{
 			var respuesta = p_casoDeUso.Ejecuta(p_empgrupo_cod: p_empgrupo_cod, p_emp_cod: p_emp_cod, p_peticion: p_peticion).ModeloDeRespuesta();
-			return Ok(respuesta);
+			return CreatedAtRoute("ofertasVentaActualizaRevision", new { empgrupo_cod = p_empgrupo_cod, emp_cod = p_emp_cod, ggofetip_cod = respuesta.Ggofetip_cod, n_ofe = respuesta.N_ofe, n_revision = respuesta.N_revision }, respuesta);
 		}
 	}
 }

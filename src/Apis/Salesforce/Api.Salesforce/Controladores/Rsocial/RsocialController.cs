@@ -49,7 +49,7 @@ namespace Dalrazo.Api.Salesforce.Controladores.Rsocial
             )
         {
             var resultado = p_casoDeUso.Ejecuta(p_rsocial_cod, p_peticion).ModeloDeRespuesta();
-            return Ok(resultado);
+            return CreatedAtRoute("rsocialActualizaDireccion", new { rsocial_cod = p_rsocial_cod, rsocdir_cod = resultado!.Rsocdir_cod }, resultado);
         }
         #endregion // RsocialCreaDireccion
 
