@@ -1,7 +1,6 @@
 using System.ComponentModel.DataAnnotations;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
-using ComponentModelDataAnnotations = System.ComponentModel.DataAnnotations;
 using Dalrazo.Mvc.Atributos;
 using Dalrazo.Api.Salesforce.Abstracciones.CasosDeUso.OfertasVenta;
 using Dalrazo.Jsons.Modelos;

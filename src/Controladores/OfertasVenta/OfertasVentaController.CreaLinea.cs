@@ -1,10 +1,8 @@
 using System.ComponentModel.DataAnnotations;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
-using ComponentModelDataAnnotations = System.ComponentModel.DataAnnotations;
 using Dalrazo.Mvc.Atributos;
 using Dalrazo.Api.Salesforce.Abstracciones.CasosDeUso.OfertasVenta;
-using ModeloDeRespuesta = Dalrazo.Api.Salesforce.Controladores.OfertasVenta.OfertasVentaCreaLineaRespuestaCreadoLinea;
 
 namespace Dalrazo.Api.Salesforce.Controladores.OfertasVenta
 {
@@ -18,7 +16,7 @@ namespace Dalrazo.Api.Salesforce.Controladores.OfertasVenta
 		[HttpPost()]
 		[Consumes("application/json")]
 		[Produces("application/json")]
-		[ProducesResponseType(201, Type = typeof(ModeloDeRespuesta))]
+		[ProducesResponseType(201, Type = typeof(OfertasVentaCreaLineaRespuestaCreadoLinea))]
 		[ValidacionDeModelo()]
 		public IActionResult AccionOfertasVentaCreaLinea(
 			[FromServices] IOfertasVentaCreaLinea p_casoDeUso,

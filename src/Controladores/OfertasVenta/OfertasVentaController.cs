@@ -1,5 +1,4 @@
 using System.ComponentModel.DataAnnotations;
-using ComponentModelDataAnnotations = System.ComponentModel.DataAnnotations;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Dalrazo.Api.Abstracciones.Json;
@@ -7,7 +6,6 @@ using Dalrazo.Api.Atributos;
 using Dalrazo.Api.Salesforce.Abstracciones.CasosDeUso.OfertasVenta;
 using Dalrazo.CasosDeUso.Excepciones;
 using Dalrazo.Jsons.Modelos;
-using Sys = System.Linq;
 
 namespace Dalrazo.Api.Salesforce.Controladores.OfertasVenta
 {

@@ -1,10 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using ComponentModelDataAnnotations = System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations;
 using Dalrazo.Api.Atributos;
 using Dalrazo.Api.Salesforce.Abstracciones.CasosDeUso.Proveedores;
-using ModeloDeRespuesta = Dalrazo.Api.Salesforce.Controladores.Proveedores.ProveedoresCreaRespuestaCreadoProveedor;
 
 namespace Dalrazo.Api.Salesforce.Controladores.Proveedores
 {
@@ -16,44 +15,44 @@ namespace Dalrazo.Api.Salesforce.Controladores.Proveedores
 		/// <summary>
 		/// Prefijo para los códigos de proveedor (código textual).
 		/// </summary>
-		[ComponentModelDataAnnotations.Required]
+		[Required]
 		public string Sf_ggclipr { get; set; }
 
 		/// <summary>
 		/// Nombre del proveedor.
 		/// </summary>
-		[ComponentModelDataAnnotations.MaxLength(40)]
+		[MaxLength(40)]
 		public string Ggclipr_nom { get; set; }
 
 		/// <summary>
 		/// Nombre fiscal.
 		/// </summary>
-		[ComponentModelDataAnnotations.Required]
-		[ComponentModelDataAnnotations.MaxLength(20)]
+		[Required]
+		[MaxLength(20)]
 		public string Rsocial_cod { get; set; }
 
 		/// <summary>
 		/// Página web.
 		/// </summary>
-		[ComponentModelDataAnnotations.MaxLength(40)]
+		[MaxLength(40)]
 		public string Web { get; set; }
 
 		/// <summary>
 		/// Son portes debidos si/no.
 		/// </summary>
-		[ComponentModelDataAnnotations.MaxLength(1)]
+		[MaxLength(1)]
 		public string Portes_pd { get; set; }
 
 		/// <summary>
 		/// Valorarlo si está facturado o no.
 		/// </summary>
-		[ComponentModelDataAnnotations.MaxLength(1)]
+		[MaxLength(1)]
 		public string Albval_sn { get; set; }
 
 		/// <summary>
 		/// En el documento muestra detalle de IVA.
 		/// </summary>
-		[ComponentModelDataAnnotations.MaxLength(1)]
+		[MaxLength(1)]
 		public string Detaliva_sn { get; set; }
 
 		/// <summary>
@@ -89,31 +88,31 @@ namespace Dalrazo.Api.Salesforce.Controladores.Proveedores
 		/// <summary>
 		/// Código políglota.
 		/// </summary>
-		[ComponentModelDataAnnotations.MaxLength(15)]
+		[MaxLength(15)]
 		public string Ncodprove { get; set; }
 
 		/// <summary>
 		/// Forma de envío habitual con este proveedor.
 		/// </summary>
-		[ComponentModelDataAnnotations.MaxLength(4)]
+		[MaxLength(4)]
 		public string Ggmenvio_cod { get; set; }
 
 		/// <summary>
 		/// Vehículo asociado con este proveedor y para expediciones de este proveedor.
 		/// </summary>
-		[ComponentModelDataAnnotations.MaxLength(10)]
+		[MaxLength(10)]
 		public string Ggvehiculo_cod { get; set; }
 
 		/// <summary>
 		/// Moneda del proveedor para todas las operaciones.
 		/// </summary>
-		[ComponentModelDataAnnotations.MaxLength(4)]
+		[MaxLength(4)]
 		public string Monedas_cod { get; set; }
 
 		/// <summary>
 		/// Clasificación del proveedor.
 		/// </summary>
-		[ComponentModelDataAnnotations.MaxLength(4)]
+		[MaxLength(4)]
 		public string Ggestado_cod { get; set; }
 
 		/// <summary>
@@ -124,13 +123,13 @@ namespace Dalrazo.Api.Salesforce.Controladores.Proveedores
 		/// <summary>
 		/// Tarifa por defecto, para movimientos autogenerados.
 		/// </summary>
-		[ComponentModelDataAnnotations.MaxLength(4)]
+		[MaxLength(4)]
 		public string Gatariftip_def { get; set; }
 
 		/// <summary>
 		/// Idioma en que se generan los documentos.
 		/// </summary>
-		[ComponentModelDataAnnotations.MaxLength(4)]
+		[MaxLength(4)]
 		public string Idiomas_cod { get; set; }
 
 		/// <summary>
@@ -146,37 +145,37 @@ namespace Dalrazo.Api.Salesforce.Controladores.Proveedores
 		/// <summary>
 		/// Tipo de la unidad de aprovisionamiento.
 		/// </summary>
-		[ComponentModelDataAnnotations.MaxLength(4)]
+		[MaxLength(4)]
 		public string Gaunitip_pr { get; set; }
 
 		/// <summary>
 		/// Tipo de facturación.
 		/// </summary>
-		[ComponentModelDataAnnotations.MaxLength(6)]
+		[MaxLength(6)]
 		public string Factutipo_cod { get; set; }
 
 		/// <summary>
 		/// Se facturan los albaranes de este tipo de fecha.
 		/// </summary>
-		[ComponentModelDataAnnotations.MaxLength(8)]
+		[MaxLength(8)]
 		public string Ggalbtip_cod { get; set; }
 
 		/// <summary>
 		/// Grupo de facturación en facturas ventas.
 		/// </summary>
-		[ComponentModelDataAnnotations.MaxLength(10)]
+		[MaxLength(10)]
 		public string Ggfacagrup_cod { get; set; }
 
 		/// <summary>
 		/// Firma en el modo de empresa o de usuario.
 		/// </summary>
-		[ComponentModelDataAnnotations.MaxLength(1)]
+		[MaxLength(1)]
 		public string Modo_firma_fact { get; set; }
 
 		/// <summary>
 		/// Entdesc.
 		/// </summary>
-		[ComponentModelDataAnnotations.MaxLength(40)]
+		[MaxLength(40)]
 		public string Rsocial_nom { get; set; }
 
 		public IDictionary<string, string> Ggcliclasi { get; set; }

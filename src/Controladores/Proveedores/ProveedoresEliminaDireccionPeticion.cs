@@ -6,7 +6,6 @@ using Dalrazo.Api.Abstracciones.Json;
 using Dalrazo.Api.Atributos;
 using Dalrazo.Api.Salesforce.Abstracciones.CasosDeUso.Proveedores;
 using Dalrazo.CasosDeUso.Excepciones;
-using Sys = System.Linq;
 
 namespace Dalrazo.Api.Salesforce.Controladores.Proveedores
 {
