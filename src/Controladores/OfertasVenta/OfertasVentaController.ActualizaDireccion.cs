@@ -2,6 +2,7 @@ using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using System.Text.Json.Serialization;
 using Microsoft.AspNetCore.Authorization;
+using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Dalrazo.Api.Abstracciones.Json;
 using Dalrazo.Mvc.Atributos;
@@ -20,7 +21,7 @@ namespace Dalrazo.Api.Salesforce.Controladores.OfertasVenta
 		[Route("/ofertas-venta/{empgrupo_cod}/{emp_cod}/{ggofetip_cod}/{n_ofe}/revisiones/{n_revision}/direcciones/{tipo}", Name = "ofertasVentaActualizaDireccion")]
 		[HttpPatch()]
 		[Consumes("application/json")]
-		[ProducesResponseType(204)]
+		[ProducesResponseType(StatusCodes.Status204NoContent)]
 		[ValidacionDeModelo()]
 		public IActionResult AccionOfertasVentaActualizaDireccion(
 			[FromServices] IOfertasVentaActualizaDireccion p_casoDeUso,

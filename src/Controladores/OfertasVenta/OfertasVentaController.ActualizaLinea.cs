@@ -1,5 +1,6 @@
 using System.ComponentModel.DataAnnotations;
 using Microsoft.AspNetCore.Authorization;
+using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Dalrazo.Mvc.Atributos;
 using Dalrazo.Api.Salesforce.Abstracciones.CasosDeUso.OfertasVenta;
@@ -16,7 +17,7 @@ namespace Dalrazo.Api.Salesforce.Controladores.OfertasVenta
 		[Route("/ofertas-venta/{empgrupo_cod}/{emp_cod}/{ggofetip_cod}/{n_ofe}/revisiones/{n_revision}/capitulos/{capitulo}/lineas/{n_lin}", Name = "ofertasVentaActualizaLinea")]
 		[HttpPatch()]
 		[Consumes("application/json")]
-		[ProducesResponseType(204)]
+		[ProducesResponseType(StatusCodes.Status204NoContent)]
 		[ValidacionDeModelo()]
 		public IActionResult AccionOfertasVentaActualizaLinea(
 			[FromServices] IOfertasVentaActualizaLinea p_casoDeUso,

@@ -1,5 +1,6 @@
 using System.ComponentModel.DataAnnotations;
 using Microsoft.AspNetCore.Authorization;
+using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Dalrazo.Mvc.Atributos;
 using Dalrazo.Api.Salesforce.Abstracciones.CasosDeUso.OfertasVenta;
@@ -16,7 +17,7 @@ namespace Dalrazo.Api.Salesforce.Controladores.OfertasVenta
 		[Route("/ofertas-venta/{empgrupo_cod}/{emp_cod}/{ggofetip_cod}/{n_ofe}/revisiones/{n_revision}", Name = "ofertasVentaActualizaRevision")]
 		[HttpPatch()]
 		[Consumes("application/json")]
-		[ProducesResponseType(204)]
+		[ProducesResponseType(StatusCodes.Status204NoContent)]
 		[ValidacionDeModelo()]
 		public IActionResult AccionOfertasVentaActualizaRevision(
 			[FromServices] IOfertasVentaActualizaRevision p_casoDeUso,

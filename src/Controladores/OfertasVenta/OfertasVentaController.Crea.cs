@@ -1,5 +1,6 @@
 using System.ComponentModel.DataAnnotations;
 using Microsoft.AspNetCore.Authorization;
+using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Dalrazo.Mvc.Atributos;
 using Dalrazo.Api.Salesforce.Abstracciones.CasosDeUso.OfertasVenta;
@@ -16,7 +17,7 @@ namespace Dalrazo.Api.Salesforce.Controladores.OfertasVenta
 		[HttpPost()]
 		[Consumes("application/json")]
 		[Produces("application/json")]
-		[ProducesResponseType(201, Type = typeof(OfertasVentaCreaRespuestaCreadoOferta))]
+		[ProducesResponseType(StatusCodes.Status201Created, Type = typeof(OfertasVentaCreaRespuestaCreadoOferta))]
 		[ValidacionDeModelo()]
 		public IActionResult AccionOfertasVentaCrea(
 			[FromServices] IOfertasVentaCrea p_casoDeUso,

@@ -1,5 +1,6 @@
 using System.ComponentModel.DataAnnotations;
 using Microsoft.AspNetCore.Authorization;
+using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Dalrazo.Mvc.Atributos;
 using Dalrazo.Api.Salesforce.Abstracciones.CasosDeUso.OfertasVenta;
@@ -14,7 +15,7 @@ namespace Dalrazo.Api.Salesforce.Controladores.OfertasVenta
 		[Authorize]
 		[Route("/ofertas-venta/{empgrupo_cod}/{emp_cod}/{ggofetip_cod}/{n_ofe}/revisiones/{n_revision}", Name = "ofertasVentaEliminaRevision")]
 		[HttpDelete()]
-		[ProducesResponseType(204)]
+		[ProducesResponseType(StatusCodes.Status204NoContent)]
 		[ValidacionDeModelo()]
 		public IActionResult AccionOfertasVentaEliminaRevision(
 			[FromServices] IOfertasVentaEliminaRevision p_casoDeUso,

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.Runtime.Serialization;
 using Microsoft.AspNetCore.Authorization;
+using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Dalrazo.Mvc.Atributos;
 using Dalrazo.Api.Salesforce.Abstracciones.CasosDeUso.Proveedores;
@@ -21,7 +22,7 @@ namespace Dalrazo.Api.Salesforce.Controladores.Proveedores
         [HttpPost]
         [Consumes("application/json")]
         [Produces("application/json")]
-        [ProducesResponseType(201, Type = typeof(ProveedoresCreaRespuestaCreadoProveedor))]
+        [ProducesResponseType(StatusCodes.Status201Created, Type = typeof(ProveedoresCreaRespuestaCreadoProveedor))]
         [ValidacionDeModelo]
         public IActionResult AccionProveedoresCrea([FromServices] IProveedoresCrea p_casoDeUso, [Required] [FromRoute(Name = "empgrupo_cod")] string p_empgrupo_cod, [Required] [FromQuery(Name = "emp_cod")] string p_emp_cod, [Required] [FromBody] ProveedoresCreaProveedor p_peticion )
         {
@@ -43,7 +44,7 @@ namespace Dalrazo.Api.Salesforce.Controladores.Proveedores
         [Route("/proveedores/{empgrupo_cod}/{ggclipr_cod}", Name="proveedoresActualiza")]
         [HttpPatch]
         [Consumes("application/json")]
-        [ProducesResponseType(204)]
+        [ProducesResponseType(StatusCodes.Status204NoContent)]
         [ValidacionDeModelo]
         public IActionResult AccionProveedoresActualiza([FromServices] IProveedoresActualiza p_casoDeUso, [Required] [FromRoute(Name = "empgrupo_cod")] string p_empgrupo_cod, [Required] [FromRoute(Name = "ggclipr_cod")] int p_ggclipr_cod, [Required] [FromQuery(Name = "emp_cod")] string p_emp_cod, [Required] [FromBody] JsonPatchOperacion[] p_peticion )
         {
@@ -65,7 +66,7 @@ namespace Dalrazo.Api.Salesforce.Controladores.Proveedores
         [Route("/proveedores/{empgrupo_cod}/{ggclipr_cod}/contactos", Name = "proveedoresCreaContacto")]
         [HttpPost]
         [Consumes("application/json")]
-        [ProducesResponseType(201)]
+        [ProducesResponseType(StatusCodes.Status201Created)]
         [ValidacionDeModelo]
         public IActionResult AccionProveedoresCreaContacto([FromServices] IProveedoresCreaContacto p_casoDeUso, [Required] [FromRoute(Name = "empgrupo_cod")] string p_empgrupo_cod, [Required] [FromRoute(Name = "ggclipr_cod")] int p_ggclipr_cod, [Required] [FromQuery(Name = "emp_cod")] string p_emp_cod, [Required] [FromBody] ProveedoresCreaContactoContacto p_peticion )
         {
@@ -87,7 +88,7 @@ namespace Dalrazo.Api.Salesforce.Controladores.Proveedores
         [Route("/proveedores/{empgrupo_cod}/{ggclipr_cod}/contactos/{contactip_cod}/{nombre}", Name = "proveedoresActualizaContacto")]
         [HttpPatch]
         [Consumes("application/json")]
-        [ProducesResponseType(204)]
+        [ProducesResponseType(StatusCodes.Status204NoContent)]
         [ValidacionDeModelo]
         public IActionResult AccionProveedoresActualizaContacto([FromServices] IProveedoresActualizaContacto p_casoDeUso, [Required] [FromRoute(Name = "empgrupo_cod")] string p_empgrupo_cod, [Required] [FromRoute(Name = "ggclipr_cod")] int p_ggclipr_cod, [Required] [FromRoute(Name = "contactip_cod")] string p_contactip_cod, [Required] [FromRoute(Name = "nombre")] string p_nombre, [Required] [FromQuery(Name = "emp_cod")] string p_emp_cod, [Required] [FromBody] JsonPatchOperacion[] p_peticion )
         {
@@ -108,7 +109,7 @@ namespace Dalrazo.Api.Salesforce.Controladores.Proveedores
         [Authorize]
         [Route("/proveedores/{empgrupo_cod}/{ggclipr_cod}/contactos/{contactip_cod}/{nombre}", Name = "proveedoresEliminaContacto")]
         [HttpDelete]
-        [ProducesResponseType(204)]
+        [ProducesResponseType(StatusCodes.Status204NoContent)]
         [ValidacionDeModelo]
         public IActionResult AccionProveedoresEliminaContacto([FromServices] IProveedoresEliminaContacto p_casoDeUso, [Required] [FromRoute(Name = "empgrupo_cod")] string p_empgrupo_cod, [Required] [FromRoute(Name = "ggclipr_cod")] int p_ggclipr_cod, [Required] [FromRoute(Name = "contactip_cod")] string p_contactip_cod, [Required] [FromRoute(Name = "nombre")] string p_nombre, [Required] [FromQuery(Name = "emp_cod")] string p_emp_cod )
         {
@@ -131,7 +132,7 @@ namespace Dalrazo.Api.Salesforce.Controladores.Proveedores
         [HttpPost]
         [Consumes("application/json")]
         [Produces("application/json")]
-        [ProducesResponseType(201, Type = typeof(ProveedoresCreaDireccionRespuestaCreadoDireccion))]
+        [ProducesResponseType(StatusCodes.Status201Created, Type = typeof(ProveedoresCreaDireccionRespuestaCreadoDireccion))]
         [ValidacionDeModelo]
         public IActionResult AccionProveedoresCreaDireccion([FromServices] IProveedoresCreaDireccion p_casoDeUso, [Required] [FromRoute(Name = "empgrupo_cod")] string p_empgrupo_cod, [Required] [FromQuery(Name = "emp_cod")] string p_emp_cod, [Required] [FromRoute(Name = "ggclipr_cod")] int p_ggclipr_cod, [Required] [FromBody] ProveedoresCreaDireccionDireccion p_peticion )
         {
@@ -153,7 +154,7 @@ namespace Dalrazo.Api.Salesforce.Controladores.Proveedores
         [Route("/proveedores/{empgrupo_cod}/{ggclipr_cod}/direcciones/{tipo}", Name = "proveedoresActualizaDireccion")]
         [HttpPatch]
         [Consumes("application/json")]
-        [ProducesResponseType(204)]
+        [ProducesResponseType(StatusCodes.Status204NoContent)]
         [ValidacionDeModelo]
         public IActionResult AccionProveedoresActualizaDireccion([FromServices] IProveedoresActualizaDireccion p_casoDeUso, [Required] [FromRoute(Name = "empgrupo_cod")] string p_empgrupo_cod, [Required] [FromQuery(Name = "emp_cod")] string p_emp_cod, [Required] [FromRoute(Name = "ggclipr_cod")] int p_ggclipr_cod, [Required] [FromRoute(Name = "tipo")] ProveedoresActualizaDirecciontipoParametro p_tipo, [Required] [FromBody] JsonPatchOperacion[] p_peticion )
         {
@@ -174,7 +175,7 @@ namespace Dalrazo.Api.Salesforce.Controladores.Proveedores
         [Authorize]
         [Route("/proveedores/{empgrupo_cod}/{ggclipr_cod}/direcciones/{tipo}", Name = "proveedoresEliminaDireccion")]
         [HttpDelete]
-        [ProducesResponseType(204)]
+        [ProducesResponseType(StatusCodes.Status204NoContent)]
         [ValidacionDeModelo]
         public IActionResult AccionProveedoresEliminaDireccion([FromServices] IProveedoresEliminaDireccion p_casoDeUso, [Required] [FromRoute(Name = "empgrupo_cod")] string p_empgrupo_cod, [Required] [FromQuery(Name = "emp_cod")] string p_emp_cod, [Required] [FromRoute(Name = "ggclipr_cod")] int p_ggclipr_cod, [Required] [FromRoute(Name = "tipo")] ProveedoresEliminaDirecciontipoParametro p_tipo )
         {
