@@ -33,8 +33,7 @@ namespace Dalrazo.Api.Salesforce.CasosDeUso.Rsocial
                                {
                                  case IRepositorioDeRsocial.VerificacionRsocial.NoCorrecto: throw new NoExisteException();
                                }
-                               string resultado = repositorio.CreaDireccion(p_rsocial_cod, p_rscodir_nom, p_dir, p_cod_postal, p_iso_cod, p_provi_cod, p_poblac_cod, p_poblac_nom, p_telefonos, p_telefax, p_e_mail, p_ggmenvio_cod);
-                               return resultado;
+                               return repositorio.CreaDireccion(p_rsocial_cod, p_rscodir_nom, p_dir, p_cod_postal, p_iso_cod, p_provi_cod, p_poblac_cod, p_poblac_nom, p_telefonos, p_telefax, p_e_mail, p_ggmenvio_cod);
                              });
 
       return new(rsocdir_cod);

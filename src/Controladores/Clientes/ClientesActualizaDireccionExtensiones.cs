@@ -1,6 +1,5 @@
 using Dalrazo.Api.Salesforce.Abstracciones.CasosDeUso.Clientes;
 using Dalrazo.Jsons.Modelos;
-using System.Linq;
 
 namespace Dalrazo.Api.Salesforce.Controladores.Clientes
 {
@@ -13,6 +12,6 @@ namespace Dalrazo.Api.Salesforce.Controladores.Clientes
         /// Ejecución.
         /// </summary>
         public static void Ejecuta(this IClientesActualizaDireccion p_casoDeUso, string p_empgrupo_cod, string p_emp_cod, int p_ggclipr_cod, ClientesActualizaDirecciontipoParametro p_tipo, JsonPatchOperacion[] p_peticion)
-            => p_casoDeUso.Ejecuta(p_empgrupo_cod, p_emp_cod, p_ggclipr_cod, ClientesActualizaDirecciontipoParametroExtensiones.AModeloDeCasoDeUso(p_tipo), p_peticion.Select((p_peticionSub) => p_peticionSub).ToArray());
+            => p_casoDeUso.Ejecuta(p_empgrupo_cod, p_emp_cod, p_ggclipr_cod, ClientesActualizaDirecciontipoParametroExtensiones.AModeloDeCasoDeUso(p_tipo), p_peticion);
     }
 }

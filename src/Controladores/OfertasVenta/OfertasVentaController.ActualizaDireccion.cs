@@ -1,5 +1,4 @@
 using System.ComponentModel.DataAnnotations;
-using System.Linq;
 using System.Text.Json.Serialization;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Http;
@@ -82,7 +81,7 @@ namespace Dalrazo.Api.Salesforce.Controladores.OfertasVenta
 	{
 		public static void Ejecuta(this IOfertasVentaActualizaDireccion p_casoDeUso, string p_empgrupo_cod, string p_emp_cod, string p_ggofetip_cod, int p_n_ofe, int p_n_revision, OfertasVentaActualizaDirecciontipoParametro p_tipo, JsonPatchOperacion[] p_peticion)
 		{
-			p_casoDeUso.Ejecuta(p_empgrupo_cod: p_empgrupo_cod, p_emp_cod: p_emp_cod, p_ggofetip_cod: p_ggofetip_cod, p_n_ofe: p_n_ofe, p_n_revision: p_n_revision, p_tipo: OfertasVentaActualizaDirecciontipoParametroExtensiones.AModeloDeCasoDeUso(p_tipo), p_peticion: p_peticion.Select(p_peticionSub => p_peticionSub).ToArray());
+			p_casoDeUso.Ejecuta(p_empgrupo_cod: p_empgrupo_cod, p_emp_cod: p_emp_cod, p_ggofetip_cod: p_ggofetip_cod, p_n_ofe: p_n_ofe, p_n_revision: p_n_revision, p_tipo: OfertasVentaActualizaDirecciontipoParametroExtensiones.AModeloDeCasoDeUso(p_tipo), p_peticion: p_peticion);
 		}
 	}
 }

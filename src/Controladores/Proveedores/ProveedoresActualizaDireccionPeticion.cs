@@ -1,4 +1,3 @@
-using System.Linq;
 using System.Text.Json.Serialization;
 using Dalrazo.Api.Abstracciones.Json;
 using Dalrazo.Api.Salesforce.Abstracciones.CasosDeUso.Proveedores;
@@ -52,7 +51,7 @@ namespace Dalrazo.Api.Salesforce.Controladores.Proveedores
         /// </summary>
         public static void Ejecuta(this IProveedoresActualizaDireccion p_casoDeUso, string p_empgrupo_cod, string p_emp_cod, int p_ggclipr_cod, ProveedoresActualizaDirecciontipoParametro p_tipo, JsonPatchOperacion[] p_peticion)
         {
-            p_casoDeUso.Ejecuta(p_empgrupo_cod, p_emp_cod, p_ggclipr_cod, ProveedoresActualizaDirecciontipoParametroExtensiones.AModeloDeCasoDeUso(p_tipo), p_peticion.Select(p_peticionSub => p_peticionSub).ToArray());
+            p_casoDeUso.Ejecuta(p_empgrupo_cod, p_emp_cod, p_ggclipr_cod, ProveedoresActualizaDirecciontipoParametroExtensiones.AModeloDeCasoDeUso(p_tipo), p_peticion);
         }
     }
 }

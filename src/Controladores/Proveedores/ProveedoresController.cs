@@ -28,9 +28,7 @@ namespace Dalrazo.Api.Salesforce.Controladores.Proveedores
         {
             if (false == ModelState.IsValid) return BadRequest(ModelState);
 
-            var v_respuesta = ProveedoresCrea(p_empgrupo_cod, p_emp_cod, p_peticion, p_casoDeUso);
-
-            return v_respuesta;
+            return ProveedoresCrea(p_empgrupo_cod, p_emp_cod, p_peticion, p_casoDeUso);
         }
 
         private IActionResult ProveedoresCrea(string p_empgrupo_cod, string p_emp_cod, ProveedoresCreaProveedor p_peticion, IProveedoresCrea p_casoDeUso)
@@ -50,9 +48,7 @@ namespace Dalrazo.Api.Salesforce.Controladores.Proveedores
         {
             if (false == ModelState.IsValid) return BadRequest(ModelState);
 
-            var v_respuesta = ProveedoresActualiza(p_empgrupo_cod, p_ggclipr_cod, p_emp_cod, p_peticion, p_casoDeUso);
-
-            return v_respuesta;
+            return ProveedoresActualiza(p_empgrupo_cod, p_ggclipr_cod, p_emp_cod, p_peticion, p_casoDeUso);
         }
 
         private IActionResult ProveedoresActualiza(string p_empgrupo_cod, int p_ggclipr_cod, string p_emp_cod, JsonPatchOperacion[] p_peticion, IProveedoresActualiza p_casoDeUso)
@@ -72,9 +68,7 @@ namespace Dalrazo.Api.Salesforce.Controladores.Proveedores
         {
             if (false == ModelState.IsValid) return BadRequest(ModelState);
 
-            var v_respuesta = ProveedoresCreaContacto(p_empgrupo_cod, p_ggclipr_cod, p_emp_cod, p_peticion, p_casoDeUso);
-
-            return v_respuesta;
+            return ProveedoresCreaContacto(p_empgrupo_cod, p_ggclipr_cod, p_emp_cod, p_peticion, p_casoDeUso);
         }
 
         private IActionResult ProveedoresCreaContacto(string p_empgrupo_cod, int p_ggclipr_cod, string p_emp_cod, ProveedoresCreaContactoContacto p_peticion, IProveedoresCreaContacto p_casoDeUso)
@@ -94,9 +88,7 @@ namespace Dalrazo.Api.Salesforce.Controladores.Proveedores
         {
             if (false == ModelState.IsValid) return BadRequest(ModelState);
 
-            var v_respuesta = ProveedoresActualizaContacto(p_empgrupo_cod, p_ggclipr_cod, p_contactip_cod, p_nombre, p_emp_cod, p_peticion, p_casoDeUso);
-
-            return v_respuesta;
+            return ProveedoresActualizaContacto(p_empgrupo_cod, p_ggclipr_cod, p_contactip_cod, p_nombre, p_emp_cod, p_peticion, p_casoDeUso);
         }
 
         private IActionResult ProveedoresActualizaContacto(string p_empgrupo_cod, int p_ggclipr_cod, string p_contactip_cod, string p_nombre, string p_emp_cod, JsonPatchOperacion[] p_peticion, IProveedoresActualizaContacto p_casoDeUso)
@@ -115,9 +107,7 @@ namespace Dalrazo.Api.Salesforce.Controladores.Proveedores
         {
             if (false == ModelState.IsValid) return BadRequest(ModelState);
 
-            var v_respuesta = ProveedoresEliminaContacto(p_empgrupo_cod, p_ggclipr_cod, p_contactip_cod, p_nombre, p_emp_cod, p_casoDeUso);
-
-            return v_respuesta;
+            return ProveedoresEliminaContacto(p_empgrupo_cod, p_ggclipr_cod, p_contactip_cod, p_nombre, p_emp_cod, p_casoDeUso);
         }
 
         private IActionResult ProveedoresEliminaContacto(string p_empgrupo_cod, int p_ggclipr_cod, string p_contactip_cod, string p_nombre, string p_emp_cod, IProveedoresEliminaContacto p_casoDeUso)
@@ -138,9 +128,7 @@ namespace Dalrazo.Api.Salesforce.Controladores.Proveedores
         {
             if (false == ModelState.IsValid) return BadRequest(ModelState);
 
-            var v_respuesta = ProveedoresCreaDireccion(p_empgrupo_cod, p_emp_cod, p_ggclipr_cod, p_peticion, p_casoDeUso);
-
-            return v_respuesta;
+            return ProveedoresCreaDireccion(p_empgrupo_cod, p_emp_cod, p_ggclipr_cod, p_peticion, p_casoDeUso);
         }
 
         private IActionResult ProveedoresCreaDireccion(string p_empgrupo_cod, string p_emp_cod, int p_ggclipr_cod, ProveedoresCreaDireccionDireccion p_peticion, IProveedoresCreaDireccion p_casoDeUso)
@@ -160,9 +148,7 @@ namespace Dalrazo.Api.Salesforce.Controladores.Proveedores
         {
             if (false == ModelState.IsValid) return BadRequest(ModelState);
 
-            var v_respuesta = ProveedoresActualizaDireccion(p_empgrupo_cod, p_emp_cod, p_ggclipr_cod, p_tipo, p_peticion, p_casoDeUso);
-
-            return v_respuesta;
+            return ProveedoresActualizaDireccion(p_empgrupo_cod, p_emp_cod, p_ggclipr_cod, p_tipo, p_peticion, p_casoDeUso);
         }
 
         private IActionResult ProveedoresActualizaDireccion(string p_empgrupo_cod, string p_emp_cod, int p_ggclipr_cod, ProveedoresActualizaDirecciontipoParametro p_tipo, JsonPatchOperacion[] p_peticion, IProveedoresActualizaDireccion p_casoDeUso)
@@ -181,9 +167,7 @@ namespace Dalrazo.Api.Salesforce.Controladores.Proveedores
         {
             if (false == ModelState.IsValid) return BadRequest(ModelState);
 
-            var v_respuesta = ProveedoresEliminaDireccion(p_empgrupo_cod, p_emp_cod, p_ggclipr_cod, p_tipo, p_casoDeUso);
-
-            return v_respuesta;
+            return ProveedoresEliminaDireccion(p_empgrupo_cod, p_emp_cod, p_ggclipr_cod, p_tipo, p_casoDeUso);
         }
 
         private IActionResult ProveedoresEliminaDireccion(string p_empgrupo_cod, string p_emp_cod, int p_ggclipr_cod, ProveedoresEliminaDirecciontipoParametro p_tipo, IProveedoresEliminaDireccion p_casoDeUso)

@@ -38,8 +38,7 @@ namespace Dalrazo.Api.Salesforce.Controladores.Rsocial
             if (!ModelState.IsValid)
                 return BadRequest(ModelState);
 
-            var respuesta = RsocialCreaDireccion(p_rsocial_cod, p_peticion, p_casoDeUso);
-            return respuesta;
+            return RsocialCreaDireccion(p_rsocial_cod, p_peticion, p_casoDeUso);
         }
 
         private IActionResult RsocialCreaDireccion(
@@ -73,8 +72,7 @@ namespace Dalrazo.Api.Salesforce.Controladores.Rsocial
             if (!ModelState.IsValid)
                 return BadRequest(ModelState);
 
-            var respuesta = RsocialActualizaDireccion(p_rsocial_cod, p_rsocdir_cod, p_peticion, p_casoDeUso);
-            return respuesta;
+            return RsocialActualizaDireccion(p_rsocial_cod, p_rsocdir_cod, p_peticion, p_casoDeUso);
         }
 
         private IActionResult RsocialActualizaDireccion(
