@@ -91,8 +91,8 @@ namespace Dalrazo.Api.Salesforce.Repositorios
         /// <summary>
         /// «/rsocdir_cod» es la dirección que usa la revisión para facturar (FAC, rsocdir_fac) o para enviar (ENV, rscodir_env).
         /// </summary>
-        public void ActualizaDirecion(string p_empgrupo_cod, string p_emp_cod, string p_ggofetip_cod, int p_n_ofe, int p_n_revision, string p_tipo,
-                                      JsonPatchOperacion[] p_peticion)
+        public void ActualizaDireccion(string p_empgrupo_cod, string p_emp_cod, string p_ggofetip_cod, int p_n_ofe, int p_n_revision, string p_tipo,
+                                       JsonPatchOperacion[] p_peticion)
         {
             JsonObject l_cambios = new();
             if (ParcheJson.Cambios(p_peticion, "rsocdir_cod").TryGetPropertyValue("rsocdir_cod", out JsonNode l_rsocdir_cod))

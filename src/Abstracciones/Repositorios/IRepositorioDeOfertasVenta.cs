@@ -28,8 +28,8 @@ namespace Dalrazo.Api.Salesforce.Abstracciones.Repositorios
         /// <summary>
         /// Cambia la dirección de facturación (FAC) o de envío (ENV) de la revisión.
         /// </summary>
-        void ActualizaDirecion(string p_empgrupo_cod, string p_emp_cod, string p_ggofetip_cod, int p_n_ofe, int p_n_revision, string p_tipo,
-                               JsonPatchOperacion[] p_peticion);
+        void ActualizaDireccion(string p_empgrupo_cod, string p_emp_cod, string p_ggofetip_cod, int p_n_ofe, int p_n_revision, string p_tipo,
+                                JsonPatchOperacion[] p_peticion);
 
         IOfertasVentaCreaLinea.Linea CreaLinea(string p_empgrupo_cod, string p_emp_cod, string p_ggofetip_cod, int p_n_ofe, int p_n_revision, int p_capitulo,
                                                string p_sf_ggofelin, string p_gaart_cod, string p_descrip, string p_gaalmnom_cod, decimal p_c_uni1,

@@ -89,7 +89,7 @@ namespace Dalrazo.Api.Salesforce.CasosDeUso.OfertasVenta
                     }
                 }
 
-                repositorio.ActualizaDirecion(p_empgrupo_cod, p_emp_cod, p_ggofetip_cod, p_n_ofe, p_n_revision, ValorEnum(p_tipo), p_peticion);
+                repositorio.ActualizaDireccion(p_empgrupo_cod, p_emp_cod, p_ggofetip_cod, p_n_ofe, p_n_revision, ValorEnum(p_tipo), p_peticion);
             });
         }
 

@@ -17,14 +17,14 @@ namespace Dalrazo.Api.Salesforce.CasosDeUso.OfertasVenta
     public class OfertasVentaCreaLinea : CasoDeUso, IOfertasVentaCreaLinea
     {
         #region Variables
-        private readonly IRepositorioDeOfertasVenta repositoriodeOfertasVenta;
+        private readonly IRepositorioDeOfertasVenta repositorioDeOfertasVenta;
         #endregion
 
         #region Constructores
 
-        public OfertasVentaCreaLinea(IUnidadDeTrabajo p_unidadDeTrabajo, IRepositorioDeOfertasVenta repositoriodeOfertasVenta) : base(p_unidadDeTrabajo)
+        public OfertasVentaCreaLinea(IUnidadDeTrabajo p_unidadDeTrabajo, IRepositorioDeOfertasVenta repositorioDeOfertasVenta) : base(p_unidadDeTrabajo)
         {
-            this.repositoriodeOfertasVenta = repositoriodeOfertasVenta;
+            this.repositorioDeOfertasVenta = repositorioDeOfertasVenta;
         }
         #endregion
 
@@ -34,7 +34,7 @@ namespace Dalrazo.Api.Salesforce.CasosDeUso.OfertasVenta
             
             var linea = this.Ejecuta(() =>
              {
-                 return this.repositoriodeOfertasVenta.CreaLinea(p_empgrupo_cod, p_emp_cod, p_ggofetip_cod, p_n_ofe, p_n_revision, p_capitulo, p_sf_ggofelin, p_gaart_cod, p_descrip, p_gaalmnom_cod, p_c_uni1, p_pr_precio, p_pj_dtomed, p_obser, p_f_entrprev, p_ggofelcla, p_ggofelobs);
+                 return this.repositorioDeOfertasVenta.CreaLinea(p_empgrupo_cod, p_emp_cod, p_ggofetip_cod, p_n_ofe, p_n_revision, p_capitulo, p_sf_ggofelin, p_gaart_cod, p_descrip, p_gaalmnom_cod, p_c_uni1, p_pr_precio, p_pj_dtomed, p_obser, p_f_entrprev, p_ggofelcla, p_ggofelobs);
              });
             return new IOfertasVentaCreaLinea.Linea(linea.N_lin, linea.Gaart_cod, linea.C_uni1, linea.Pr_precio, linea.Pj_dtomed, linea.I_netoext);
         }

@@ -14,13 +14,13 @@ namespace Dalrazo.Api.Salesforce.CasosDeUso.OfertasVenta
     [CasoDeUso(typeof(IOfertasVentaEliminaRevision), Microsoft.Extensions.DependencyInjection.ServiceLifetime.Scoped)]
     public class OfertasVentaEliminaRevision : CasoDeUso, IOfertasVentaEliminaRevision
     {
-        private readonly IRepositorioDeOfertasVenta repositorioDeOfertasventa;
+        private readonly IRepositorioDeOfertasVenta repositorioDeOfertasVenta;
 
         private readonly IRepositorioDeValidaciones repositorioDeValidaciones;
 
-        public OfertasVentaEliminaRevision(IUnidadDeTrabajo p_unidadDeTrabajo, IRepositorioDeOfertasVenta p_repositorioDeOfertasventa, IRepositorioDeValidaciones p_repositorioDeValidaciones) : base(p_unidadDeTrabajo)
+        public OfertasVentaEliminaRevision(IUnidadDeTrabajo p_unidadDeTrabajo, IRepositorioDeOfertasVenta p_repositorioDeOfertasVenta, IRepositorioDeValidaciones p_repositorioDeValidaciones) : base(p_unidadDeTrabajo)
         {
-            this.repositorioDeOfertasventa = p_repositorioDeOfertasventa;
+            this.repositorioDeOfertasVenta = p_repositorioDeOfertasVenta;
             this.repositorioDeValidaciones = p_repositorioDeValidaciones;
         }
 
@@ -39,7 +39,7 @@ namespace Dalrazo.Api.Salesforce.CasosDeUso.OfertasVenta
                     default:
                         throw new NotSupportedException();
                 }
-                var oferta = this.repositorioDeOfertasventa.VerificaUltimaRevision(p_empgrupo_cod, p_emp_cod, p_ggofetip_cod, p_n_ofe, p_n_revision, IRepositorioDeOfertasVenta.Permite.Eliminar);
+                var oferta = this.repositorioDeOfertasVenta.VerificaUltimaRevision(p_empgrupo_cod, p_emp_cod, p_ggofetip_cod, p_n_ofe, p_n_revision, IRepositorioDeOfertasVenta.Permite.Eliminar);
                 switch (oferta)
                 {
                     case IRepositorioDeOfertasVenta.VerificacionOferta.PermitirEliminar:
@@ -49,7 +49,7 @@ namespace Dalrazo.Api.Salesforce.CasosDeUso.OfertasVenta
                     default:
                         throw new NotSupportedException();
                 }
-                this.repositorioDeOfertasventa.BorrarOferta(p_empgrupo_cod, p_emp_cod, p_ggofetip_cod, p_n_ofe, p_n_revision);
+                this.repositorioDeOfertasVenta.BorrarOferta(p_empgrupo_cod, p_emp_cod, p_ggofetip_cod, p_n_ofe, p_n_revision);
 
             });            
         }

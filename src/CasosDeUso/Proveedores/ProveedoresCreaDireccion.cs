@@ -40,7 +40,7 @@ namespace Dalrazo.Api.Salesforce.CasosDeUso.Proveedores
         /// <summary>
         /// Ejecuta el caso de uso.
         /// </summary>
-        IProveedoresCreaDireccion.Direccion IProveedoresCreaDireccion.Ejecuta(string p_empgrupo_cod, string p_emp_cod, int p_ggclipr_cod, IProveedoresCreaDireccion.TipoDireccion p_tipo, string p_rscodir_nom, string p_dir, string p_cod_postal, string p_paises_cod, string p_provi_cod, string p_poblac_cod, string p_poblac_nom, string p_telefonos, string p_telefax, string p_e_mail, string p_ggmenvio_cod)
+        IProveedoresCreaDireccion.Direccion IProveedoresCreaDireccion.Ejecuta(string p_empgrupo_cod, string p_emp_cod, int p_ggclipr_cod, IProveedoresCreaDireccion.TipoDireccion p_tipo, string p_rscodir_nom, string p_dir, string p_cod_postal, string p_iso_cod, string p_provi_cod, string p_poblac_cod, string p_poblac_nom, string p_telefonos, string p_telefax, string p_e_mail, string p_ggmenvio_cod)
         {
             string l_resultado = Ejecuta(() =>
             {
@@ -55,7 +55,7 @@ namespace Dalrazo.Api.Salesforce.CasosDeUso.Proveedores
                     };
                 }
 
-                return repositorio.CreaDireccion(p_empgrupo_cod, p_emp_cod, p_ggclipr_cod, ValorEnum(p_tipo), p_rscodir_nom, p_dir, p_cod_postal, p_paises_cod, p_provi_cod, p_poblac_cod, p_poblac_nom, p_telefonos, p_telefax, p_e_mail, p_ggmenvio_cod);
+                return repositorio.CreaDireccion(p_empgrupo_cod, p_emp_cod, p_ggclipr_cod, ValorEnum(p_tipo), p_rscodir_nom, p_dir, p_cod_postal, p_iso_cod, p_provi_cod, p_poblac_cod, p_poblac_nom, p_telefonos, p_telefax, p_e_mail, p_ggmenvio_cod);
 
             });
 

@@ -7,7 +7,7 @@ namespace Dalrazo.Api.Salesforce.CasosDeUso.Proveedores
     using Dalrazo.CasosDeUso.Excepciones;
     using Dalrazo.CasosDeUso.Modelos;
     using Microsoft.Extensions.DependencyInjection;
-    using TextosProveedores = Dalrazo.Api.Salesforce.Modulo.Recursos.CasosDeUso.Proveedores.ProveedoresEliminaContacto;
+    using RecursosProveedoresEliminaContacto = Dalrazo.Api.Salesforce.Modulo.Recursos.CasosDeUso.Proveedores.ProveedoresEliminaContacto;
     using static Abstracciones.Repositorios.IRepositorioDeProveedores.VerificacionDatos;
 
     /// <summary>
@@ -51,7 +51,7 @@ namespace Dalrazo.Api.Salesforce.CasosDeUso.Proveedores
                 {
                     throw l_verificacion switch
                     {
-                        IRepositorioDeProveedores.VerificacionDatos.NoExisteProveedor => new NoExisteException(TextosProveedores.Proveedor),
+                        IRepositorioDeProveedores.VerificacionDatos.NoExisteProveedor => new NoExisteException(RecursosProveedoresEliminaContacto.Proveedor),
                         _ => throw new NotSupportedException()
                     };
                 }
@@ -61,7 +61,7 @@ namespace Dalrazo.Api.Salesforce.CasosDeUso.Proveedores
                 {
                     throw l_verificacion switch
                     {
-                        IRepositorioDeProveedores.VerificacionDatos.NoExisteProveedor => new NoExisteException(TextosProveedores.Contacto),
+                        IRepositorioDeProveedores.VerificacionDatos.NoExisteProveedor => new NoExisteException(RecursosProveedoresEliminaContacto.Contacto),
                         _ => throw new NotSupportedException()
                     };
                 }
