@@ -262,13 +262,13 @@ namespace Dalrazo.Api.Salesforce.Controladores.Proveedores
 
         public class TipoDireccionExtensiones
         {
-            public static Dalrazo.Api.Salesforce.Abstracciones.CasosDeUso.Proveedores.IProveedoresCreaDireccion.TipoDireccion AModeloDeCasoDeUso(ProveedoresCreaDireccionDireccion.TipoDireccion p_valor)
+            public static IProveedoresCreaDireccion.TipoDireccion AModeloDeCasoDeUso(ProveedoresCreaDireccionDireccion.TipoDireccion p_valor)
             {
                 switch(p_valor)
                 {
-                    case ProveedoresCreaDireccionDireccion.TipoDireccion.Soc: return Dalrazo.Api.Salesforce.Abstracciones.CasosDeUso.Proveedores.IProveedoresCreaDireccion.TipoDireccion.Soc;
-                    case ProveedoresCreaDireccionDireccion.TipoDireccion.Fac: return Dalrazo.Api.Salesforce.Abstracciones.CasosDeUso.Proveedores.IProveedoresCreaDireccion.TipoDireccion.Fac;
-                    case ProveedoresCreaDireccionDireccion.TipoDireccion.Pag: return Dalrazo.Api.Salesforce.Abstracciones.CasosDeUso.Proveedores.IProveedoresCreaDireccion.TipoDireccion.Pag;
+                    case ProveedoresCreaDireccionDireccion.TipoDireccion.Soc: return IProveedoresCreaDireccion.TipoDireccion.Soc;
+                    case ProveedoresCreaDireccionDireccion.TipoDireccion.Fac: return IProveedoresCreaDireccion.TipoDireccion.Fac;
+                    case ProveedoresCreaDireccionDireccion.TipoDireccion.Pag: return IProveedoresCreaDireccion.TipoDireccion.Pag;
                     default: throw new ParametrosIncorrectosException();
                 }
             }
